@@ -1,0 +1,11 @@
+using System;
+
+namespace Syncfusion.UI.Xaml.TreeGrid.Converter
+{
+    public enum NodeExpandMode
+    {
+        Default,
+        ExpandAll,
+        CollapseAll
+    }
+}

@@ -1,0 +1,4 @@
+namespace Syncfusion.UI.Xaml.TreeGrid.Converter
+{
+    public delegate void TreeGridCellPdfExportingEventHandler(object sender, TreeGridCellPdfExportingEventArgs e);
+}

@@ -1,0 +1,9 @@
+namespace Syncfusion.UI.Xaml.TreeGrid.Converter
+{
+    public enum TreeGridCellType
+    {
+         HeaderCell,
+         RecordCell,
+         StackedHeaderCell,
+    }
+}

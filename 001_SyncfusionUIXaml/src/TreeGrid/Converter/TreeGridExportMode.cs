@@ -1,0 +1,10 @@
+using System;
+
+namespace Syncfusion.UI.Xaml.TreeGrid.Converter
+{
+    public enum TreeGridExportMode
+    {
+        Text,
+        Value
+    }
+}

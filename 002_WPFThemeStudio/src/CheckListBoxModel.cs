@@ -1,0 +1,17 @@
+/*
+ * Wraps one name string in a field-backed property without change notification.
+ */
+namespace WPFThemeStudio
+{
+    public class CheckListBoxModel
+    {
+        private string name;
+
+        public string Name
+        {
+            get { return name; }
+            set { name = value; }
+        }
+
+    }
+}

@@ -1,0 +1,148 @@
+using Random_Data;
+using Syncfusion.UI.Xaml.Charts;
+using Syncfusion.UI.Xaml.Grid;
+using Syncfusion.Windows.Data;
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media;
+using System.Windows.Threading;
+using Syncfusion.Windows.Tools.Controls;
+using Syncfusion.Windows.Controls.Input;
+using Syncfusion.Windows.Controls.RichTextBoxAdv;
+using Syncfusion.Windows.Controls.Spreadsheet;
+using Syncfusion.Windows.Controls.Chart;
+using Syncfusion.UI.Xaml.Kanban;
+using Syncfusion.Kanban;
+using Syncfusion.UI.Xaml.TreeGrid;
+using Syncfusion.Windows.Controls.Input;
+using Syncfusion.Windows.Gauge;
+using Syncfusion.UI.Xaml.Gauges;
+using Syncfusion.Windows.Shared;
+using Syncfusion.UI.Xaml.TreeGrid.Helpers;
+using Syncfusion.UI.Xaml.BulletGraph;
+using Syncfusion.Windows.Controls.Layout;
+using Syncfusion.Windows.Controls.Navigation;
+using Syncfusion.UI.Xaml.Schedule;
+using Syncfusion.Windows.Tools.RibbonSkins;
+using System.Timers;
+using Dragablz;
+using System.Windows.Media.Effects;
+
+namespace WPFThemeStudio
+{
+    /// <summary>
+    /// Interaction logic for Syncfusion_Controls.xaml
+    /// </summary>
+    public partial class Syncfusion_Controls : UserControl
+    {
+        public Syncfusion_Controls()
+        {
+            this.InitializeComponent();
+            this.selectionmenu.Closed += new RoutedEventHandler(selectionmenu_Closed);
+            this.mainGrid.SizeChanged += new SizeChangedEventHandler(mainGrid_SizeChanged);
+            this.chart1.SizeChanged += new SizeChangedEventHandler(chart1_SizeChanged);
+            DateTime dt1 = DateTime.Now;
+            //// code fragment for getting the previous month
+            if (dt1.Month == 12)
+            {
+                dt1 = dt1.AddMonths(-1);
+            }
+            ////code fragment for getting the next month
+            else if (dt1.Month == 1)
+            {
+                dt1 = dt1.AddMonths(1);
+            }
+            DateTime dt2 = new DateTime(dt1.Year, dt1.Month - 1, 1, 0, 0, 0);
+            ScheduleAppointmentCollection appointmentcollection = new ScheduleAppointmentCollection();
+            this.Schedule.Appointments = appointmentcollection;
+            ScheduleAppointment appointment1 = new ScheduleAppointment();
+            appointment1.Subject = "Doctor Appointment";
+            appointment1.Notes = "Weekly Recurrence";
+            appointment1.Location = "Global Hospital";
+            appointment1.StartTime = dt2;
+            appointment1.EndTime = dt2.AddHours(4);
+            appointment1.AppointmentBackground = new SolidColorBrush(Color.FromArgb(255, 162, 193, 57));
+            RecurrenceProperties property = new RecurrenceProperties();
+            property.RecurrenceType = RecurrenceType.Weekly;
+            property.WeeklyEveryNWeeks = 1;
+            property.IsWeeklyMonday = true;
+            property.IsRangeRecurrenceCount = true;
+            property.IsRangeNoEndDate = false;
+            property.IsRangeEndDate = false;
+            property.RangeRecurrenceCount = 4;
+            appointment1.RecurrenceRule = ScheduleHelper.RRuleGenerator(property, appointment1.StartTime, appointment1.EndTime);
+            appointment1.IsRecursive = true;
+            appointmentcollection.Add(appointment1);
+            ScheduleAppointment appointment2 = new ScheduleAppointment();
+            appointment2.Subject = "Wedding Anniversary";
+            appointment2.Notes = "Yearly Recurrence";
+            appointment2.Location = "Home";
+            appointment2.StartTime = dt2;
+            appointment2.EndTime = dt2.AddHours(4);
+            appointment2.AppointmentBackground = new SolidColorBrush(Color.FromArgb(255, 0, 171, 169));
+            appointment2.RecurrenceRule = "FREQ=YEARLY;COUNT=3;BYMONTHDAY=" + DateTime.Now.Day.ToString() + ";BYMONTH=" + DateTime.Now.Month.ToString() ?? "";
+            appointment2.IsRecursive = true;
+            appointmentcollection.Add(appointment2);
+            this.scrollViewer.Loaded += new RoutedEventHandler(scrollViewer_Loaded);
+        }
+        void mainGrid_SizeChanged(object sender, SizeChangedEventArgs e)
+        {
+            this.subGrid.Width = e.NewSize.Width - 30;
+            this.Schedule.Width = e.NewSize.Width - 60;
+
+        }
+        void selectionmenu_Closed(object sender, RoutedEventArgs e)
+        {
+            this.selectionmenu.IsOpen = true;
+        }
+
+
+        void chart1_SizeChanged(object sender, SizeChangedEventArgs e)
+        {
+            this.datagrid1.Width = e.NewSize.Width;
+        }
+        void scrollViewer_Loaded(object sender, RoutedEventArgs e)
+        {
+            this.scrollViewer.ScrollChanged -= this.scrollViewer_ScrollChanged;
+            this.scrollViewer.ScrollChanged += this.scrollViewer_ScrollChanged;
+
+        }
+
+        void scrollViewer_ScrollChanged(object sender, ScrollChangedEventArgs e)
+        {
+            if (!this.mainGrid.IsMouseOver && !scrollViewer.IsMouseOver)
+            {
+                scrollViewer.ScrollToHome();
+            }
+        }
+
+        private void Day_OnClick(object sender, RoutedEventArgs e)
+        {
+            var rb = sender as RadioButton;
+            switch (rb.Name)
+            {
+                case "Day":
+                    Schedule.ScheduleType = ScheduleType.Day;
+                    break;
+
+                case "Week":
+                    Schedule.ScheduleType = ScheduleType.Week;
+                    break;
+
+                case "WorkWeek":
+                    Schedule.ScheduleType = ScheduleType.WorkWeek;
+                    break;
+
+                case "Month":
+                    Schedule.ScheduleType = ScheduleType.Month;
+                    break;
+
+                case "TimeLine":
+                    Schedule.ScheduleType = ScheduleType.TimelineDay;
+                    break;
+            }
+        }
+    }
+
+}
