@@ -13,13 +13,11 @@
 using System;
 using System.Collections.Generic;
 using Syncfusion.UI.Xaml.Grid;
-using Syncfusion.Data.Helper;
 using System.Collections.ObjectModel;
 using Syncfusion.Data;
 using Syncfusion.XlsIO;
 using System.Globalization;
 using System.Linq;
-using Syncfusion.Data.Extensions;
 using Syncfusion.Pdf.Grid;
 using Syncfusion.Pdf.Graphics;
 using System.Drawing;

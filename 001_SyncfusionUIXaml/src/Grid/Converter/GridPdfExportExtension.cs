@@ -4,12 +4,10 @@ using System.Dynamic;
 using System.Linq;
 using System.Windows;
 using Syncfusion.Data;
-using Syncfusion.Data.Extensions;
 using Syncfusion.Pdf;
 using Syncfusion.Pdf.Graphics;
 using Syncfusion.Pdf.Grid;
 using Syncfusion.UI.Xaml.Grid;
-using Image = Syncfusion.Pdf.Graphics.PdfImage;
 #endregion
 
 namespace Syncfusion.UI.Xaml.Grid.Converter

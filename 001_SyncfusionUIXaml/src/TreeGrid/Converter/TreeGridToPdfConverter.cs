@@ -1,4 +1,3 @@
-using Syncfusion.Data.Extensions;
 using Syncfusion.Pdf;
 using Syncfusion.Pdf.Graphics;
 using Syncfusion.Pdf.Grid;
