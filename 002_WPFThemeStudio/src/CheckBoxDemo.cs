@@ -1,4 +1,3 @@
-using Syncfusion.Windows.Data;
 using System;
 using System.Collections.ObjectModel;
 using System.Xml;

@@ -1,7 +1,5 @@
-using Syncfusion.Licensing;
 using System;
 using System.ComponentModel;
-using System.Drawing;
 using System.Windows.Media;
 
 namespace WPFThemeStudio
@@ -96,7 +94,7 @@ namespace WPFThemeStudio
             bc = System.Drawing.ColorTranslator.FromHtml("#ff0000");
             RangeColor3 = new SolidColorBrush(System.Windows.Media.Color.FromArgb(bc.A, bc.R, bc.G, bc.B));
             System.Drawing.Color pc = System.Drawing.ColorTranslator.FromHtml("#ececec");
-            LightBackgroundBrush= ThemeHelper.GetColorVariants(ThemeHelper.GetSolidColor(BackgroundBrush, new SolidColorBrush(System.Windows.Media.Color.FromArgb(pc.A, pc.R, pc.G, pc.B))),brighterFactor:1);
+            LightBackgroundBrush= ThemeHelper.GetColorVariants(ThemeHelper.GetSolidColor(BackgroundBrush, new SolidColorBrush(System.Windows.Media.Color.FromArgb(pc.A, pc.R, pc.G, pc.B))),level:1);
             bc = System.Drawing.ColorTranslator.FromHtml("#ffffff");
             WindowBackgroundBrush = new SolidColorBrush(System.Windows.Media.Color.FromArgb(bc.A, bc.R, bc.G, bc.B));
         }
@@ -157,7 +155,7 @@ namespace WPFThemeStudio
             set
             {
                 _backgroundbrush = value;
-                this.LightBackgroundBrush = ThemeHelper.GetColorVariants(ThemeHelper.GetSolidColor(BackgroundBrush, LightBackgroundBrush),brighterFactor:1);
+                this.LightBackgroundBrush = ThemeHelper.GetColorVariants(ThemeHelper.GetSolidColor(BackgroundBrush, LightBackgroundBrush),level:1);
                 OnPropertyChanged("BackgroundBrush");
             }
         }
