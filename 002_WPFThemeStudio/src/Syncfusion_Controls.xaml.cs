@@ -1,32 +1,10 @@
-using Random_Data;
-using Syncfusion.UI.Xaml.Charts;
-using Syncfusion.UI.Xaml.Grid;
-using Syncfusion.Windows.Data;
 using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Threading;
-using Syncfusion.Windows.Tools.Controls;
-using Syncfusion.Windows.Controls.Input;
-using Syncfusion.Windows.Controls.RichTextBoxAdv;
-using Syncfusion.Windows.Controls.Spreadsheet;
-using Syncfusion.Windows.Controls.Chart;
-using Syncfusion.UI.Xaml.Kanban;
-using Syncfusion.Kanban;
-using Syncfusion.UI.Xaml.TreeGrid;
-using Syncfusion.Windows.Controls.Input;
-using Syncfusion.Windows.Gauge;
-using Syncfusion.UI.Xaml.Gauges;
-using Syncfusion.Windows.Shared;
-using Syncfusion.UI.Xaml.TreeGrid.Helpers;
-using Syncfusion.UI.Xaml.BulletGraph;
-using Syncfusion.Windows.Controls.Layout;
-using Syncfusion.Windows.Controls.Navigation;
 using Syncfusion.UI.Xaml.Schedule;
-using Syncfusion.Windows.Tools.RibbonSkins;
 using System.Timers;
-using Dragablz;
 using System.Windows.Media.Effects;
 
 namespace WPFThemeStudio
@@ -38,6 +16,7 @@ namespace WPFThemeStudio
     {
         public Syncfusion_Controls()
         {
+            GameCollect.GameCollections();
             this.InitializeComponent();
             this.selectionmenu.Closed += new RoutedEventHandler(selectionmenu_Closed);
             this.mainGrid.SizeChanged += new SizeChangedEventHandler(mainGrid_SizeChanged);
@@ -115,6 +94,12 @@ namespace WPFThemeStudio
             {
                 scrollViewer.ScrollToHome();
             }
+        }
+
+        private void CheckListBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            var checkListBox = sender as ListBox;
+            (checkListBox.DataContext as CheckListBoxVM).SelectionChangedCommand.Execute(checkListBox.SelectedItems);
         }
 
         private void Day_OnClick(object sender, RoutedEventArgs e)
