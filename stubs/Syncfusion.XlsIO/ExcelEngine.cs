@@ -35,6 +35,11 @@ namespace Syncfusion.XlsIO
             return Keep(new XLWorkbook(path));
         }
 
+        public IWorkbook this[int index]
+        {
+            get { return workbooks[index]; }
+        }
+
         private Workbook Keep(XLWorkbook book)
         {
             var workbook = new Workbook(book) { Version = DefaultVersion };

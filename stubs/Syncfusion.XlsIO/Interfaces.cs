@@ -29,6 +29,7 @@ namespace Syncfusion.XlsIO
     {
         IWorkbook Create();
         IWorkbook Open(string path, ExcelOpenType openType);
+        IWorkbook this[int index] { get; }
     }
 
     public interface IWorkbook
