@@ -634,7 +634,7 @@ namespace WPFThemeStudio
                 xmlDoc.AppendChild(root1);
 
 
-                foreach (PropertyInfo propInfo in typeof(CommonKeys).GetProperties())
+                foreach (PropertyInfo propInfo in typeof(CommonKeys).GetProperties(BindingFlags.Public | BindingFlags.Instance))
                 {
                     //for brush type properties
                     if (propInfo.PropertyType.Name.Equals("Brush"))
