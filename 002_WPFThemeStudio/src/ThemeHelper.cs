@@ -592,7 +592,7 @@ namespace WPFThemeStudio
         {   
             using (OpenFileDialog openFileDialog = new System.Windows.Forms.OpenFileDialog())
             {
-                openFileDialog.Filter = "XML Files (*.xml)|*.xml";
+                openFileDialog.Filter = "WPF Theme Studio (*.wpft)|*.wpft|XML Files (*.xml)|*.xml";
                 if (openFileDialog.ShowDialog() == DialogResult.OK)
                 {
                     Stream stream = openFileDialog.OpenFile();
