@@ -139,10 +139,7 @@ namespace Syncfusion.UI.Xaml.Grid
     {
         public GridEventArgs(object originalSource)
         {
-            OriginalSource = originalSource;
         }
-
-        public object OriginalSource { get; private set; }
     }
 
     public class GridHandledEventArgs : GridEventArgs

@@ -299,7 +299,9 @@ namespace Syncfusion.UI.Xaml.Grid.Converter
             if (RaiseCellsExportingHandler(grid, excelrange, ExportCellType.RecordCell, excelExportingOptions))
                 return;
 
-            var displayValue = PropertyAccessProvider.GetFormattedValue(record, gridColumn.MappingName);
+            // The formatted value is needed only for Text mode and for a hyperlink's shown text.
+            var displayValue = excelExportingOptions.ExportMode == ExportMode.Text || gridColumn is GridHyperlinkColumn
+                ? PropertyAccessProvider.GetFormattedValue(record, gridColumn.MappingName) : null;
             if (excelExportingOptions.ExportMode == ExportMode.Text && !(gridColumn is GridHyperlinkColumn))
             {
                 excelrange.Text = displayValue == null ? string.Empty : displayValue.ToString();
