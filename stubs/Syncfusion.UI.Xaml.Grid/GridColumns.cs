@@ -108,6 +108,6 @@ namespace Syncfusion.UI.Xaml.Grid
 
     public class GridTimeSpanColumn : GridColumn
     {
-        public string Format { get; set; }
+        public string Format { get; set; } = "hh:mm:ss";
     }
 }

@@ -5,6 +5,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Collections.Specialized;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
@@ -17,7 +18,7 @@ namespace Syncfusion.UI.Xaml.Grid
     /// <summary>What the data grid and the tree grid share: the items source, stacked headers and row metrics.</summary>
     public abstract class SfGridBase : Control
     {
-        public static readonly DependencyProperty ItemsSourceProperty = DependencyProperty.Register("ItemsSource", typeof(IEnumerable), typeof(SfGridBase), new PropertyMetadata(null, (d, e) => ((SfGridBase)d).OnItemsSourceChanged()));
+        public static readonly DependencyProperty ItemsSourceProperty = DependencyProperty.Register("ItemsSource", typeof(IEnumerable), typeof(SfGridBase), new PropertyMetadata(null, ItemsSourceChanged));
 
         public IEnumerable ItemsSource
         {
@@ -35,6 +36,24 @@ namespace Syncfusion.UI.Xaml.Grid
         internal abstract IList<string> ColumnNames { get; }
 
         protected abstract void OnItemsSourceChanged();
+
+        // The view is dropped when the source changes and, for an observable source, when its items do.
+        private static void ItemsSourceChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            var grid = (SfGridBase)d;
+            var oldItems = e.OldValue as INotifyCollectionChanged;
+            if (oldItems != null)
+                oldItems.CollectionChanged -= grid.OnItemsChanged;
+            var newItems = e.NewValue as INotifyCollectionChanged;
+            if (newItems != null)
+                newItems.CollectionChanged += grid.OnItemsChanged;
+            grid.OnItemsSourceChanged();
+        }
+
+        private void OnItemsChanged(object sender, NotifyCollectionChangedEventArgs e)
+        {
+            OnItemsSourceChanged();
+        }
     }
 
     public class SfDataGrid : SfGridBase

@@ -13,8 +13,8 @@ namespace Syncfusion.Windows.Shared
 
         public ColorEdit()
         {
-            // Text that is no colour yet (while typing) fails the conversion and leaves Color as it is.
-            SetBinding(TextProperty, new Binding("Color") { RelativeSource = RelativeSource.Self, UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged });
+            // The colour is taken when the entry is finished (focus leaves); text that is no colour leaves Color as it is.
+            SetBinding(TextProperty, new Binding("Color") { RelativeSource = RelativeSource.Self });
         }
 
         public Color Color

@@ -216,8 +216,16 @@ namespace Syncfusion.XlsIO
             }
         }
 
+        // A merge keeps the range's data: the first non-empty cell's value, with its number format, moves to the
+        // top-left cell before ClosedXML's merge clears the others.
         public void Merge()
         {
+            var filled = range.Cells(cell => !cell.Value.IsBlank).FirstOrDefault();
+            if (filled != null)
+            {
+                FirstCell.Value = filled.Value;
+                FirstCell.Style.NumberFormat = filled.Style.NumberFormat;
+            }
             range.Merge();
         }
 

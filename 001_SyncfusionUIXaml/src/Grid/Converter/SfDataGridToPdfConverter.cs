@@ -121,8 +121,8 @@ namespace Syncfusion.UI.Xaml.Grid.Converter
         }
 
         /// <summary>
-        /// The style of a cell type at a details-view level: the options' style, as the exporting handler leaves it
-        /// when raised, once, for that type and level.
+        /// The style of a cell type at a details-view level: a copy of the options' style, as the exporting handler
+        /// leaves it when raised, once, for that type and level.
         /// </summary>
         protected PdfGridCellStyle GetCellStyle(SfDataGrid dataGrid, PdfGrid pdfGrid, PdfExportingOptions pdfExportingOptions, ExportCellType cellType, int level)
         {
@@ -134,6 +134,7 @@ namespace Syncfusion.UI.Xaml.Grid.Converter
             style = cellType == ExportCellType.HeaderCell ? pdfExportingOptions.HeaderCellStyle
                 : cellType == ExportCellType.StackedHeaderCell ? pdfExportingOptions.StackedHeaderCellStyle
                 : pdfExportingOptions.RecordCellStyle;
+            style = style == null ? null : (PdfGridCellStyle)style.Clone();
             if (pdfExportingOptions.ExportingEventHandler != null)
             {
                 var argument = new GridPdfExportingEventArgs(pdfGrid, dataGrid, level) { CellType = cellType, CellStyle = style };
