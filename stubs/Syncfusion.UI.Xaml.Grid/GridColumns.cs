@@ -41,10 +41,6 @@ namespace Syncfusion.UI.Xaml.Grid
     {
     }
 
-    public class GridHyperlinkColumn : GridColumn
-    {
-    }
-
     public class GridDateTimeColumn : GridColumn
     {
         public DateTimePattern Pattern { get; set; }

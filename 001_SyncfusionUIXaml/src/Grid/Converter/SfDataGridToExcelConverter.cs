@@ -58,8 +58,6 @@ namespace Syncfusion.UI.Xaml.Grid.Converter
         /// </summary>
         public virtual void ExportToExcel(SfDataGrid grid, ICollectionViewAdv view, IWorksheet sheet, ExcelExportingOptions excelExportingOptions)
         {
-            if (view == null)
-                return;
             var groups = view.Groups;
             excelExportingOptions.GroupColumnDescriptionsCount = groups.Count > 0 ? grid.GroupColumnDescriptions.Count : 0;
             ExportToExcel(grid, view.Records, groups, sheet, excelExportingOptions);
@@ -292,18 +290,16 @@ namespace Syncfusion.UI.Xaml.Grid.Converter
 
         /// <summary>
         /// Converts a record's value in a column to an Excel cell: typed values with the column's number format, or
-        /// the formatted text in Text mode; a hyperlink column becomes a hyperlink.
+        /// the formatted text in Text mode.
         /// </summary>
         protected virtual void ExportCellToExcel(SfDataGrid grid, GridColumn gridColumn, object record, IRange excelrange, ExcelExportingOptions excelExportingOptions)
         {
             if (RaiseCellsExportingHandler(grid, excelrange, ExportCellType.RecordCell, excelExportingOptions))
                 return;
 
-            // The formatted value is needed only for Text mode and for a hyperlink's shown text.
-            var displayValue = excelExportingOptions.ExportMode == ExportMode.Text || gridColumn is GridHyperlinkColumn
-                ? PropertyAccessProvider.GetFormattedValue(record, gridColumn.MappingName) : null;
-            if (excelExportingOptions.ExportMode == ExportMode.Text && !(gridColumn is GridHyperlinkColumn))
+            if (excelExportingOptions.ExportMode == ExportMode.Text)
             {
+                var displayValue = PropertyAccessProvider.GetFormattedValue(record, gridColumn.MappingName);
                 excelrange.Text = displayValue == null ? string.Empty : displayValue.ToString();
                 return;
             }
@@ -311,15 +307,7 @@ namespace Syncfusion.UI.Xaml.Grid.Converter
             var cellValue = PropertyAccessProvider.GetValue(record, gridColumn.MappingName);
             var text = cellValue == null ? string.Empty : cellValue.ToString();
             DateTime dateTime;
-            if (gridColumn is GridHyperlinkColumn)
-            {
-                var hyperLink = excelrange.Worksheet.HyperLinks.Add(excelrange);
-                hyperLink.Type = ExcelHyperLinkType.Url;
-                hyperLink.Address = text;
-                hyperLink.TextToDisplay = displayValue == null ? string.Empty : displayValue.ToString();
-                return;
-            }
-            else if (gridColumn is GridDateTimeColumn && DateTime.TryParse(text, out dateTime))
+            if (gridColumn is GridDateTimeColumn && DateTime.TryParse(text, out dateTime))
             {
                 excelrange.Worksheet.MigrantRange.ResetRowColumn(excelrange.Row, excelrange.Column);
                 excelrange.Worksheet.MigrantRange.SetValue(dateTime);
