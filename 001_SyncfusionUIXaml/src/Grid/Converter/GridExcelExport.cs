@@ -1200,11 +1200,11 @@ namespace Syncfusion.UI.Xaml.Grid.Converter
                 }
 
                 // Negative patterns 0 to 11 each produce a distinct layout, and any other value
-                // falls back to pattern 0, "- " + digits + symbol.
+                // falls back to pattern 0, "-" + digits + " " + symbol.
                 switch (percentFormat.PercentNegativePattern)
                 {
                     case 0:
-                        negativeFormat = "- " + columnFormat + symbol;
+                        negativeFormat = "-" + columnFormat + " " + symbol;
                         break;
                     case 1:
                         negativeFormat = "-" + columnFormat + symbol;
@@ -1240,7 +1240,7 @@ namespace Syncfusion.UI.Xaml.Grid.Converter
                         negativeFormat = columnFormat + "- " + symbol;
                         break;
                     default:
-                        negativeFormat = "- " + columnFormat + symbol;
+                        negativeFormat = "-" + columnFormat + " " + symbol;
                         break;
                 }
 

@@ -421,6 +421,7 @@ namespace Syncfusion.UI.Xaml.TreeGrid.Converter
         protected virtual void ExportStackedHeaderToExcel(SfTreeGrid grid, IWorksheet sheet, TreeGridExcelExportingOptions exportingOptions, StackedHeaderRow stackedHeaderRow)
         {
             var colIndex = exportingOptions.ExcelStartColumnIndex + maxlevel;
+            var rowIndex = grid.StackedHeaderRows.IndexOf(stackedHeaderRow);
 
             var excelCellExportingHandler = exportingOptions.CellsExportingEventHandler;
 
@@ -428,13 +429,13 @@ namespace Syncfusion.UI.Xaml.TreeGrid.Converter
             {
                 var stackedColumnIndex = stackedHeaderRow.StackedColumns.IndexOf(stackedColumn);
 
-                var childSequence = grid.GetChildSequence(stackedColumn, exportingOptions.ExcelStartColumnIndex);
+                var childSequence = grid.GetChildSequence(stackedColumn, rowIndex);
                 childSequence.Sort();
                 childSequence = childSequence.Except(grid.IntersectedChildColumn(childSequence, stackedHeaderRow, stackedColumn)).ToList();
 
-                if (exportingOptions.ExcelStartColumnIndex - 1 >= 0)
+                if (rowIndex - 1 >= 0)
                 {
-                    var previousStackedColumns = grid.CheckChildSequence(childSequence, grid.StackedHeaderRows[exportingOptions.ExcelStartColumnIndex - 1], stackedColumn);
+                    var previousStackedColumns = grid.CheckChildSequence(childSequence, grid.StackedHeaderRows[rowIndex - 1], stackedColumn);
                     childSequence = previousStackedColumns.Intersect(childSequence).ToList();
                 }
 
@@ -472,14 +473,14 @@ namespace Syncfusion.UI.Xaml.TreeGrid.Converter
                             limitMax = (limitMax - count < colIndex) ? colIndex : limitMax - count;
                         }
 
-                        count = excludeIndices.Count(index => Enumerable.Range(left, right - left).Contains(index));
+                        count = excludeIndices.Count(index => Enumerable.Range(left, right - left + 1).Contains(index));
                         limitMax -= count;
                     }
 
                     if (limitMin > limitMax)
                         continue;
 
-                    var incrementCount = grid.GetHeightIncrementationLimit(new CoveredCellInfo(left - maxlevel, right - maxlevel, 0, 0), exportingOptions.ExcelStartRowIndex - 1);
+                    var incrementCount = grid.GetHeightIncrementationLimit(new CoveredCellInfo(left - maxlevel, right - maxlevel, 0, 0), rowIndex - 1);
 
                     var cRange = sheet[excelRowIndex, (stackedColumnIndex == 0) ? limitMin - (maxlevel * 2) : limitMin - maxlevel]; ;
                     cRange = cRange.IsMerged ? cRange.MergeArea : cRange;
@@ -553,10 +554,8 @@ namespace Syncfusion.UI.Xaml.TreeGrid.Converter
                 {
                     var cellArgs = new TreeGridCellExcelExportingEventArgs(excelrange, TreeGridCellType.HeaderCell, cellValue, null, cellValue, treeGrid, excelExportingOptions.TreeGridExportMode);
                     excelCellExportingHandler.Invoke(treeGrid, cellArgs);
-                    if (!cellArgs.Handled)
+                    if (!cellArgs.Handled && cellArgs.CellValue != null)
                         excelrange.Text = cellArgs.CellValue.ToString();
-                    else
-                        excelrange.Text = cellValue.ToString();
                 }
                 else
                 {

@@ -283,12 +283,12 @@ namespace Syncfusion.UI.Xaml.TreeGrid.Converter
                 else
                 {
                     pdfTextWebLink.Text = colText != null ? colText.ToString() : string.Empty;
-                    pdfTextWebLink.Url = colText.ToString();
+                    pdfTextWebLink.Url = pdfTextWebLink.Text;
                 }
 
                 pdfGridCell.Style = pdfGridCell.Style != null ? pdfGridCell.Style.Clone() as PdfGridCellStyle : new PdfGridCellStyle();
                 pdfGridCell.Style.TextBrush = PdfBrushes.Blue;
-                System.Drawing.Font font = new System.Drawing.Font("Segoe UI", 9, FontStyle.Underline);
+                using System.Drawing.Font font = new System.Drawing.Font("Segoe UI", 9, FontStyle.Underline);
                 pdfGridCell.Style.Font = new PdfTrueTypeFont(font);
                 pdfGridCell.Value = value != null ? value.ToString() : string.Empty;
             }
@@ -372,7 +372,7 @@ namespace Syncfusion.UI.Xaml.TreeGrid.Converter
                             count += TreeGridIndexResolver.ResolveToScrollColumnIndex(treeGrid, 0);
                         }
 
-                        excludeIndices = excludedIndices.Count(index => Enumerable.Range(left, right - left).Contains(index));
+                        excludeIndices = excludedIndices.Count(index => Enumerable.Range(left, right - left + 1).Contains(index));
                         count -= excludeIndices;
                         if (left == columnCount && (count - left <= 0))
                         {
@@ -487,9 +487,10 @@ namespace Syncfusion.UI.Xaml.TreeGrid.Converter
                         {
                             var argument = new TreeGridCellPdfExportingEventArgs(treeGrid, headerCell, TreeGridCellType.HeaderCell, cellValue, column.MappingName);
                             exportingEvent(treeGrid, argument);
-                            cellValue = argument.CellValue.ToString();
+                            cellValue = argument.CellValue != null ? argument.CellValue.ToString() : string.Empty;
                             if (argument.Handled)
                             {
+                                columnIndex++;
                                 continue;
                             }
                         }
