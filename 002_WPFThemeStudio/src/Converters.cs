@@ -69,7 +69,7 @@ namespace WPFThemeStudio
                         return strBuilder.ToString();
                     }
                     // else it will return argb string.
-                    else
+                    else if (value1.Count > 0)
                     {
                         return Color.FromArgb(value1[0].A, value1[0].R, value1[0].G, value1[0].B).ToString();
                     }
@@ -100,7 +100,7 @@ namespace WPFThemeStudio
                         return strBuilder.ToString();
                     }
                     // else it will return argb string.
-                    else
+                    else if (value1.Count > 0)
                     {
                         return Color.FromArgb(value1[0].A, value1[0].R, value1[0].G, value1[0].B).ToString();
                     }

@@ -32,7 +32,7 @@ namespace WPFThemeStudio
 
         public override string ToString()
         {
-            return MyColors.ToString();
+            return MyColors != null ? MyColors.ToString() : string.Empty;
         }
 
         private void Button_Click_1(object sender, RoutedEventArgs e)

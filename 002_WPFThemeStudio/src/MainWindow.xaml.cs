@@ -111,7 +111,7 @@ namespace WPFThemeStudio
             base.OnClosed(e);
             foreach (Process proc in Process.GetProcesses())
             {
-                if (proc.ProcessName.Contains("WPFThemeStudio"))
+                if (proc.ProcessName.Contains("WPFThemeStudio") && proc.Id == Environment.ProcessId)
                 {
                     proc.Kill();
                 }

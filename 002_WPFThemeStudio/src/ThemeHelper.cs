@@ -16,7 +16,6 @@ namespace WPFThemeStudio
 
     using System;
     using System.Collections.Generic;
-    using System.Diagnostics;
     using System.Globalization;
     using System.IO;
     using System.Linq;
@@ -180,11 +179,10 @@ namespace WPFThemeStudio
                         // survives the loop. Passing commonLines here lets CreateMergedXaml latch
                         // them when this is its first call.
                         finalMSLines = CreateMergedXaml(keys, classname, controlPath, outputpath, commonLines, themeName, true);
-                        // Union keeps every line of commonLines first, then adds only lines of
-                        // finalMSLines not already taken. The common brushes are therefore not
-                        // repeated, and identical lines, including blank separators, collapse to
-                        // one.
-                        finalMSLines = commonLines.Union(finalMSLines).ToList<string>();
+                        // Every line of commonLines comes first, then each line of finalMSLines
+                        // that is not one of them. The common brushes are therefore not
+                        // repeated, while the templates' own repeated lines all stay.
+                        finalMSLines = commonLines.Concat(finalMSLines.Where(line => !commonLines.Contains(line))).ToList<string>();
                         // Namespaces declared in the MS Control templates. CreateXaml uses their
                         // values to rebuild a template's root tag when that template includes the
                         // MS Control dictionary.
@@ -320,7 +318,7 @@ namespace WPFThemeStudio
             try
             {
                 //Instantiate the spreadsheet creation engine.
-                ExcelEngine excelEngine = new ExcelEngine();
+                using ExcelEngine excelEngine = new ExcelEngine();
 
                 //Instantiate the excel application object.
                 IApplication application = excelEngine.Excel;
@@ -391,8 +389,7 @@ namespace WPFThemeStudio
 
         /// <summary>
         /// Closes the workbook, disposes the engine and passes the sheet and workbook to
-        /// ReleaseObject. It then ends every running process named EXCEL or excel, whether or not
-        /// this code started it.
+        /// ReleaseObject.
         /// </summary>
         private static void ClearCache(IWorkbook xlWorkbook, IWorksheet xlSheet, ExcelEngine engine)
         {
@@ -400,11 +397,6 @@ namespace WPFThemeStudio
             engine.Dispose();
             ReleaseObject(xlSheet);
             ReleaseObject(xlWorkbook);
-            foreach (Process p in System.Diagnostics.Process.GetProcesses())
-            {
-                if (p.ProcessName.Equals("EXCEL") || p.ProcessName.Equals("excel"))
-                    p.Kill();
-            }           
         }
         /// <summary>
         /// Releases a COM reference. For an object that is not a COM wrapper, ReleaseComObject
@@ -476,15 +468,15 @@ namespace WPFThemeStudio
                             var linearBrush = new LinearGradientBrush();
                             double startX, startY;
                             // StartPoint is attribute 0 and EndPoint is attribute 1, each written
-                            // as "x,y". If either number fails to parse under the current culture,
+                            // as "x,y". If either number fails to parse under the invariant culture,
                             // the brush keeps its default point.
-                            if (double.TryParse((property.ChildNodes[0] as XmlElement).Attributes[0].Value.Split(',')[0], out startX)
-                                && double.TryParse((property.ChildNodes[0] as XmlElement).Attributes[0].Value.Split(',')[1], out startY))
+                            if (double.TryParse((property.ChildNodes[0] as XmlElement).Attributes[0].Value.Split(',')[0], NumberStyles.Float, CultureInfo.InvariantCulture, out startX)
+                                && double.TryParse((property.ChildNodes[0] as XmlElement).Attributes[0].Value.Split(',')[1], NumberStyles.Float, CultureInfo.InvariantCulture, out startY))
                                 linearBrush.StartPoint = new Point(startX, startY);
 
                             double endX, endY;
-                            if (double.TryParse((property.ChildNodes[0] as XmlElement).Attributes[1].Value.Split(',')[0], out endX)
-                                && double.TryParse((property.ChildNodes[0] as XmlElement).Attributes[1].Value.Split(',')[1], out endY))
+                            if (double.TryParse((property.ChildNodes[0] as XmlElement).Attributes[1].Value.Split(',')[0], NumberStyles.Float, CultureInfo.InvariantCulture, out endX)
+                                && double.TryParse((property.ChildNodes[0] as XmlElement).Attributes[1].Value.Split(',')[1], NumberStyles.Float, CultureInfo.InvariantCulture, out endY))
                                 linearBrush.EndPoint = new Point(endX, endY);                          
 
                             foreach (var item in (property.ChildNodes[0] as XmlElement).ChildNodes)
@@ -509,13 +501,13 @@ namespace WPFThemeStudio
                             // Radial attributes by position: 0 is GradientOrigin, 1 is Center, 2
                             // is RadiusX, 3 is RadiusY. The two radii use double.Parse, so a
                             // malformed radius throws instead of keeping a default.
-                            if (double.TryParse((property.ChildNodes[0] as XmlElement).Attributes[0].Value.Split(',')[0], out origX)
-                                && double.TryParse((property.ChildNodes[0] as XmlElement).Attributes[0].Value.Split(',')[1], out origY))
+                            if (double.TryParse((property.ChildNodes[0] as XmlElement).Attributes[0].Value.Split(',')[0], NumberStyles.Float, CultureInfo.InvariantCulture, out origX)
+                                && double.TryParse((property.ChildNodes[0] as XmlElement).Attributes[0].Value.Split(',')[1], NumberStyles.Float, CultureInfo.InvariantCulture, out origY))
                                 radialBrush.GradientOrigin = new Point(origX, origY);
 
                             double cntX, cntY;
-                            if (double.TryParse((property.ChildNodes[0] as XmlElement).Attributes[1].Value.Split(',')[0], out cntX)
-                                && double.TryParse((property.ChildNodes[0] as XmlElement).Attributes[1].Value.Split(',')[1], out cntY))
+                            if (double.TryParse((property.ChildNodes[0] as XmlElement).Attributes[1].Value.Split(',')[0], NumberStyles.Float, CultureInfo.InvariantCulture, out cntX)
+                                && double.TryParse((property.ChildNodes[0] as XmlElement).Attributes[1].Value.Split(',')[1], NumberStyles.Float, CultureInfo.InvariantCulture, out cntY))
                                 radialBrush.Center = new Point(cntX, cntY);
                             radialBrush.RadiusX = double.Parse((property.ChildNodes[0] as XmlElement).Attributes[2].Value, CultureInfo.InvariantCulture);
                             radialBrush.RadiusY = double.Parse((property.ChildNodes[0] as XmlElement).Attributes[3].Value, CultureInfo.InvariantCulture);
@@ -650,12 +642,12 @@ namespace WPFThemeStudio
                             XmlElement linearBrush = xmlDoc.CreateElement("LinearGradientBrush");
                             
                             XmlAttribute linearStartPoint = xmlDoc.CreateAttribute("StartPoint");
-                            // The point is written through Point.ToString, and SetXmlNodeData
-                            // later splits that text on ",".
-                            linearStartPoint.Value = new Point(double.Parse((mybrush as LinearGradientBrush).StartPoint.X.ToString(), CultureInfo.InvariantCulture), double.Parse((mybrush as LinearGradientBrush).StartPoint.Y.ToString(), CultureInfo.InvariantCulture)).ToString();
+                            // The point is written with the invariant culture, as "x,y", and
+                            // SetXmlNodeData later splits that text on ",".
+                            linearStartPoint.Value = (mybrush as LinearGradientBrush).StartPoint.ToString(CultureInfo.InvariantCulture);
 
                             XmlAttribute linearEndpoint = xmlDoc.CreateAttribute("EndPoint");
-                            linearEndpoint.Value = new Point(double.Parse((mybrush as LinearGradientBrush).EndPoint.X.ToString(), CultureInfo.InvariantCulture), double.Parse((mybrush as LinearGradientBrush).EndPoint.Y.ToString(), CultureInfo.InvariantCulture)).ToString();
+                            linearEndpoint.Value = (mybrush as LinearGradientBrush).EndPoint.ToString(CultureInfo.InvariantCulture);
 
                             linearBrush.Attributes.Append(linearStartPoint);
                             linearBrush.Attributes.Append(linearEndpoint);
@@ -670,7 +662,7 @@ namespace WPFThemeStudio
                                 col.Value = gStop.Color.ToString();
 
                                 XmlAttribute offset = xmlDoc.CreateAttribute("Offset");
-                                offset.Value = double.Parse(gStop.Offset.ToString(), CultureInfo.InvariantCulture).ToString();
+                                offset.Value = gStop.Offset.ToString(CultureInfo.InvariantCulture);
 
                                 gradStops.Attributes.Append(col);
                                 gradStops.Attributes.Append(offset);
@@ -691,16 +683,16 @@ namespace WPFThemeStudio
                             // RadiusX, RadiusY, which are the positions 0 to 3 that SetXmlNodeData
                             // reads.
                             XmlAttribute radGradOrigin = xmlDoc.CreateAttribute("GradientOrigin");
-                            radGradOrigin.Value = (mybrush as RadialGradientBrush).GradientOrigin.ToString();
+                            radGradOrigin.Value = (mybrush as RadialGradientBrush).GradientOrigin.ToString(CultureInfo.InvariantCulture);
 
                             XmlAttribute radCentre = xmlDoc.CreateAttribute("Center");
-                            radCentre.Value = (mybrush as RadialGradientBrush).Center.ToString();
+                            radCentre.Value = (mybrush as RadialGradientBrush).Center.ToString(CultureInfo.InvariantCulture);
 
                             XmlAttribute radRadiusX = xmlDoc.CreateAttribute("RadiusX");
-                            radRadiusX.Value = (mybrush as RadialGradientBrush).RadiusX.ToString();
+                            radRadiusX.Value = (mybrush as RadialGradientBrush).RadiusX.ToString(CultureInfo.InvariantCulture);
 
                             XmlAttribute radRadiusY = xmlDoc.CreateAttribute("RadiusY");
-                            radRadiusY.Value = (mybrush as RadialGradientBrush).RadiusY.ToString();
+                            radRadiusY.Value = (mybrush as RadialGradientBrush).RadiusY.ToString(CultureInfo.InvariantCulture);
 
                             radialbrush.Attributes.Append(radGradOrigin);
                             radialbrush.Attributes.Append(radCentre);
@@ -715,7 +707,7 @@ namespace WPFThemeStudio
                                 col.Value = gStop.Color.ToString();
 
                                 XmlAttribute offset = xmlDoc.CreateAttribute("Offset");
-                                offset.Value = double.Parse(gStop.Offset.ToString(), CultureInfo.InvariantCulture).ToString();
+                                offset.Value = gStop.Offset.ToString(CultureInfo.InvariantCulture);
 
                                 gradStops.Attributes.Append(col);
                                 gradStops.Attributes.Append(offset);
@@ -797,7 +789,7 @@ namespace WPFThemeStudio
                                         var str = "<LinearGradientBrush x:Key=\"" + data[i].Key + "\" StartPoint=\"" + brush.StartPoint.X.ToString(CultureInfo.InvariantCulture) + "," + brush.StartPoint.Y.ToString(CultureInfo.InvariantCulture) + "\" EndPoint=\"" + brush.EndPoint.X.ToString(CultureInfo.InvariantCulture) + "," + brush.EndPoint.Y.ToString(CultureInfo.InvariantCulture) + "\" >";
                                         foreach (var item in brush.GradientStops)
                                         {
-                                            str = str + "<GradientStop Color=\"" + item.Color + "\" Offset=\"" + double.Parse(item.Offset.ToString(), CultureInfo.InvariantCulture).ToString() + "\" />";
+                                            str = str + "<GradientStop Color=\"" + item.Color + "\" Offset=\"" + item.Offset.ToString(CultureInfo.InvariantCulture) + "\" />";
                                         }
                                         str = str + "</LinearGradientBrush>";
                                         localline = str;
@@ -805,13 +797,12 @@ namespace WPFThemeStudio
                                     else if (data[i].Value is RadialGradientBrush)
                                     {
                                         var brush = (data[i].Value as RadialGradientBrush);
-                                        // The radial values use their default ToString, so their
-                                        // number format follows the current culture, unlike the
-                                        // linear points above.
-                                        var str = "<RadialGradientBrush x:Key=\"" + data[i].Key + "\" GradientOrigin=\"" + brush.GradientOrigin + "\" Center=\"" + brush.Center + "\" RadiusX=\"" + brush.RadiusX + "\" RadiusY=\"" + brush.RadiusY + "\" >";
+                                        // The radial values are formatted with the invariant
+                                        // culture, like the linear points above.
+                                        var str = "<RadialGradientBrush x:Key=\"" + data[i].Key + "\" GradientOrigin=\"" + brush.GradientOrigin.ToString(CultureInfo.InvariantCulture) + "\" Center=\"" + brush.Center.ToString(CultureInfo.InvariantCulture) + "\" RadiusX=\"" + brush.RadiusX.ToString(CultureInfo.InvariantCulture) + "\" RadiusY=\"" + brush.RadiusY.ToString(CultureInfo.InvariantCulture) + "\" >";
                                         foreach (var item in brush.GradientStops)
                                         {
-                                            str = str + "<GradientStop Color=\"" + item.Color + "\" Offset=\"" + double.Parse(item.Offset.ToString(), CultureInfo.InvariantCulture).ToString() + "\" />";
+                                            str = str + "<GradientStop Color=\"" + item.Color + "\" Offset=\"" + item.Offset.ToString(CultureInfo.InvariantCulture) + "\" />";
                                         }
                                         str = str + "</RadialGradientBrush>";
                                         localline = str;
@@ -956,7 +947,7 @@ namespace WPFThemeStudio
                                                var str = "<LinearGradientBrush x:Key=\"" + data[i].Key + "\" StartPoint=\"" + brush.StartPoint.X.ToString(CultureInfo.InvariantCulture) + "," + brush.StartPoint.Y.ToString(CultureInfo.InvariantCulture) + "\" EndPoint=\"" + brush.EndPoint.X.ToString(CultureInfo.InvariantCulture) + "," + brush.EndPoint.Y.ToString(CultureInfo.InvariantCulture) + "\" >";
                                                foreach (var item in brush.GradientStops)
                                                {
-                                                   str = str + "<GradientStop Color=\"" + item.Color + "\" Offset=\"" + double.Parse(item.Offset.ToString(), CultureInfo.InvariantCulture).ToString() + "\" />";
+                                                   str = str + "<GradientStop Color=\"" + item.Color + "\" Offset=\"" + item.Offset.ToString(CultureInfo.InvariantCulture) + "\" />";
                                                }
                                                str = str + "</LinearGradientBrush>";
                                                localline = str;
@@ -1245,7 +1236,7 @@ namespace WPFThemeStudio
                                                     var str = "<LinearGradientBrush x:Key=\"" + data[i].Key + "\" StartPoint=\"" + brush.StartPoint.X.ToString(CultureInfo.InvariantCulture) + "," + brush.StartPoint.Y.ToString(CultureInfo.InvariantCulture) + "\" EndPoint=\"" + brush.EndPoint.X.ToString(CultureInfo.InvariantCulture) + "," + brush.EndPoint.Y.ToString(CultureInfo.InvariantCulture) + "\" >";
                                                     foreach (var item in brush.GradientStops)
                                                     {
-                                                        str = str + "<GradientStop Color=\"" + item.Color + "\" Offset=\"" + double.Parse(item.Offset.ToString(), CultureInfo.InvariantCulture).ToString() + "\" />";
+                                                        str = str + "<GradientStop Color=\"" + item.Color + "\" Offset=\"" + item.Offset.ToString(CultureInfo.InvariantCulture) + "\" />";
                                                     }
                                                     str = str + "</LinearGradientBrush>";
                                                     localline = str;
@@ -1326,10 +1317,10 @@ namespace WPFThemeStudio
         }
         /// <summary>
         /// Derives a shade of inColor for level 1, 1.5, 2, 2.5, 3, 3.5, 4, 4.5 or 5, keeping alpha.
-        /// level is matched by the text that ToString gives under the current culture, and any
+        /// level is matched by its text under the invariant culture, and any
         /// other text falls through and returns the input channels. Light colours, meaning all
         /// channels at least 220 or a sum above 690, are moved down by a multiple of their distance
-        /// to 255. Other colours use a per-level formula.
+        /// to 255. Other colours use a per-level formula. A channel that would fall below 0 is 0.
         /// </summary>
         internal static System.Windows.Media.SolidColorBrush GetColorVariants(System.Windows.Media.Color inColor, double level)
         {
@@ -1344,7 +1335,7 @@ namespace WPFThemeStudio
             double subr = 255 - red;
             double subg = 255 - green;
             double subbl = 255 - blue;
-            switch (level.ToString())
+            switch (level.ToString(CultureInfo.InvariantCulture))
             {
                 // Level 1 example for a colour that is not light: (200,180,150) sums to 530, so
                 // each channel becomes c − 0.8 × (255 − c), giving 200 − 44 = 156, 180 − 60 = 120
@@ -1352,7 +1343,8 @@ namespace WPFThemeStudio
                 case "1":
                     if (red == 255 && green == 255 && blue == 255)
                     {
-                        // Pure white is first lowered by 5% of 255, to 242 on each channel. Each
+                        // Pure white is first lowered by 5% of 255, to 242 on each channel, and
+                        // then takes the branch for other colours, which keeps that value. Each
                         // higher level lowers it by a larger fraction.
                         blue = green = red = (byte)(red - red * 0.05);
                     }
@@ -1364,7 +1356,7 @@ namespace WPFThemeStudio
                     }
                     // Level 1 example for a light colour: (230,240,250) sums to 720, so each
                     // channel becomes c − (255 − c), giving 205, 225 and 245.
-                    if ((red >= 220 && green >= 220 && blue >= 220) || red + green + blue > 690)
+                    if (((red >= 220 && green >= 220 && blue >= 220) || red + green + blue > 690) && inColor.R + inColor.G + inColor.B < 765)
                     {
                         red = (byte)((red - (subr)));
                         green = (byte)((green - (subg)));
@@ -1380,9 +1372,9 @@ namespace WPFThemeStudio
                     }
                     else
                     {
-                        red = (byte)((red - (subr) * 0.8));
-                        green = (byte)((green - (subg) * 0.8));
-                        blue = (byte)((blue - (subbl) * 0.8));
+                        red = (byte)Math.Max(0, red - (subr) * 0.8);
+                        green = (byte)Math.Max(0, green - (subg) * 0.8);
+                        blue = (byte)Math.Max(0, blue - (subbl) * 0.8);
                     }
                     break;
                 // Level 1.5 uses factor 1.25 for light colours and 0.7 otherwise, truncating
@@ -1397,7 +1389,7 @@ namespace WPFThemeStudio
                     {
                         blue = green = red = (byte)((255 - 146));
                     }
-                    if ((red >= 220 && green >= 220 && blue >= 220) || red + green + blue > 690)
+                    if (((red >= 220 && green >= 220 && blue >= 220) || red + green + blue > 690) && inColor.R + inColor.G + inColor.B < 765)
                     {
                         red = (byte)((red - (subr * 1.25)));
                         green = (byte)((green - (subg * 1.25)));
@@ -1411,9 +1403,9 @@ namespace WPFThemeStudio
                     }
                     else
                     {
-                        red = (byte)((red - (subr) * 0.7));
-                        green = (byte)((green - (subg) * 0.7));
-                        blue = (byte)((blue - (subbl) * 0.7));
+                        red = (byte)Math.Max(0, red - (subr) * 0.7);
+                        green = (byte)Math.Max(0, green - (subg) * 0.7);
+                        blue = (byte)Math.Max(0, blue - (subbl) * 0.7);
                     }
                     break;
                 // Level 2 uses factor 2.5 for light colours and 0.6 otherwise. Example:
@@ -1429,9 +1421,9 @@ namespace WPFThemeStudio
                     }
                     if ((red >= 220 && green >= 220 && blue >= 220) || red + green + blue > 690)
                     {
-                        red = (byte)((red - ((subr) * 2.5)));
-                        green = (byte)((green - ((subg) * 2.5)));
-                        blue = (byte)((blue - ((subbl) * 2.5)));
+                        red = (byte)Math.Max(0, red - ((subr) * 2.5));
+                        green = (byte)Math.Max(0, green - ((subg) * 2.5));
+                        blue = (byte)Math.Max(0, blue - ((subbl) * 2.5));
                         if (inColor.R == 255)
                             red = 255;
                         if (inColor.G == 255)
@@ -1441,9 +1433,9 @@ namespace WPFThemeStudio
                     }
                     else
                     {
-                        red = (byte)((red - ((subr) * 0.6)));
-                        green = (byte)((green - ((subg) * 0.6)));
-                        blue = (byte)((blue - ((subbl) * 0.6)));
+                        red = (byte)Math.Max(0, red - ((subr) * 0.6));
+                        green = (byte)Math.Max(0, green - ((subg) * 0.6));
+                        blue = (byte)Math.Max(0, blue - ((subbl) * 0.6));
                     }
                     break;
                 // Level 2.5 uses factor 3.75 for light colours and 0.5 otherwise. Example:
@@ -1459,9 +1451,9 @@ namespace WPFThemeStudio
                     }
                     if ((red >= 220 && green >= 220 && blue >= 220) || red + green + blue > 690)
                     {
-                        red = (byte)((red - (subr * 3.75)));
-                        green = (byte)((green - (subg * 3.75)));
-                        blue = (byte)((blue - (subbl * 3.75)));
+                        red = (byte)Math.Max(0, red - (subr * 3.75));
+                        green = (byte)Math.Max(0, green - (subg * 3.75));
+                        blue = (byte)Math.Max(0, blue - (subbl * 3.75));
                         if (inColor.R == 255)
                             red = 255;
                         if (inColor.G == 255)
@@ -1471,9 +1463,9 @@ namespace WPFThemeStudio
                     }
                     else
                     {
-                        red = (byte)((red - (subr) * 0.5));
-                        green = (byte)((green - (subg) * 0.5));
-                        blue = (byte)((blue - (subbl) * 0.5));
+                        red = (byte)Math.Max(0, red - (subr) * 0.5);
+                        green = (byte)Math.Max(0, green - (subg) * 0.5);
+                        blue = (byte)Math.Max(0, blue - (subbl) * 0.5);
                     }
                     break;
                 // Level 3 uses factor 5 for light colours and 0.4 otherwise. Example:
@@ -1489,9 +1481,9 @@ namespace WPFThemeStudio
                     }
                     if ((red >= 220 && green >= 220 && blue >= 220) || red + green + blue > 690)
                     {
-                        red = (byte)((red - (subr * 5)));
-                        green = (byte)((green - (subg * 5)));
-                        blue = (byte)((blue - (subbl * 5)));
+                        red = (byte)Math.Max(0, red - (subr * 5));
+                        green = (byte)Math.Max(0, green - (subg * 5));
+                        blue = (byte)Math.Max(0, blue - (subbl * 5));
                         if (inColor.R == 255)
                             red = 255;
                         if (inColor.G == 255)
@@ -1501,9 +1493,9 @@ namespace WPFThemeStudio
                     }
                     else
                     {
-                        red = (byte)((red - (subr) * 0.4));
-                        green = (byte)((green - (subg) * 0.4));
-                        blue = (byte)((blue - (subbl) * 0.4));
+                        red = (byte)Math.Max(0, red - (subr) * 0.4);
+                        green = (byte)Math.Max(0, green - (subg) * 0.4);
+                        blue = (byte)Math.Max(0, blue - (subbl) * 0.4);
                     }
                     break;
                 // From level 3.5 on, light colours take the level 3 result and divide it by 1.25.
@@ -1520,9 +1512,9 @@ namespace WPFThemeStudio
                     }
                     if ((red >= 220 && green >= 220 && blue >= 220) || red + green + blue > 690)
                     {
-                        red = (byte)(((red - (subr * 5)) / 1.25));
-                        green = (byte)(((green - (subg * 5)) / 1.25));
-                        blue = (byte)(((blue - (subbl * 5)) / 1.25));
+                        red = (byte)Math.Max(0, (red - (subr * 5)) / 1.25);
+                        green = (byte)Math.Max(0, (green - (subg * 5)) / 1.25);
+                        blue = (byte)Math.Max(0, (blue - (subbl * 5)) / 1.25);
                         if (inColor.R == 255)
                             red = 255;
                         if (inColor.G == 255)
@@ -1552,9 +1544,9 @@ namespace WPFThemeStudio
                     }
                     if ((red >= 220 && green >= 220 && blue >= 220) || red + green + blue > 690)
                     {
-                        red = (byte)(((red - (subr * 5)) / 2));
-                        green = (byte)(((green - (subg * 5)) / 2));
-                        blue = (byte)(((blue - (subbl * 5)) / 2));
+                        red = (byte)Math.Max(0, (red - (subr * 5)) / 2);
+                        green = (byte)Math.Max(0, (green - (subg * 5)) / 2);
+                        blue = (byte)Math.Max(0, (blue - (subbl * 5)) / 2);
                         if (inColor.R == 255)
                             red = 255;
                         if (inColor.G == 255)
@@ -1585,9 +1577,9 @@ namespace WPFThemeStudio
                     }
                     if ((red >= 220 && green >= 220 && blue >= 220) || red + green + blue > 690)
                     {
-                        red = (byte)(((red - (subr * 5)) / 4));
-                        green = (byte)(((green - (subg * 5)) / 4));
-                        blue = (byte)(((blue - (subbl * 5)) / 4));
+                        red = (byte)Math.Max(0, (red - (subr * 5)) / 4);
+                        green = (byte)Math.Max(0, (green - (subg * 5)) / 4);
+                        blue = (byte)Math.Max(0, (blue - (subbl * 5)) / 4);
                         if (inColor.R == 255)
                             red = 255;
                         if (inColor.G == 255)
@@ -1620,9 +1612,9 @@ namespace WPFThemeStudio
                         }
                         if ((red >= 220 && green >= 220 && blue >= 220) || red + green + blue > 690)
                         {
-                            red = (byte)(((red - (subr * 5)) / 6));
-                            green = (byte)(((green - (subg * 5)) / 6));
-                            blue = (byte)(((blue - (subbl * 5)) / 6));
+                            red = (byte)Math.Max(0, (red - (subr * 5)) / 6);
+                            green = (byte)Math.Max(0, (green - (subg * 5)) / 6);
+                            blue = (byte)Math.Max(0, (blue - (subbl * 5)) / 6);
                             if (inColor.R == 255)
                                 red = 255;
                             if (inColor.G == 255)

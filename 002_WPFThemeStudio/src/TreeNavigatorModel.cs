@@ -34,12 +34,14 @@ namespace WPFThemeStudio
         private void Models_CollectionChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
         {
             // With three children Count reads "( 3 )". When the last child is removed, Count is
-            // left as it was and still shows the previous number.
+            // cleared.
             if (Models.Count > 0)
             {
                 Count = "( " + Models.Count.ToString() + " )";
                
             }
+            else
+                Count = null;
         
         }
 
