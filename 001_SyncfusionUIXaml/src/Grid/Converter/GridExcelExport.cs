@@ -97,12 +97,10 @@ namespace Syncfusion.UI.Xaml.Grid.Converter
             // A new converter is created for each export, so repeated or overlapping exports never
             // share a converter instance or whatever state it keeps.
             var converter = new SfDataGridToExcelConverter();
-            var excelEngine = converter.ExportToExcel(grid, gridCollectionView, excelExportingOptions);
-            converter = null;
 
             // Nothing here disposes the returned ExcelEngine, so saving and releasing it is left
             // to the caller.
-            return excelEngine;
+            return converter.ExportToExcel(grid, gridCollectionView, excelExportingOptions);
         }
 
         /// <summary>
@@ -120,7 +118,6 @@ namespace Syncfusion.UI.Xaml.Grid.Converter
             // The converter method takes the worksheet before the options, the reverse of this
             // method's own parameter order.
             converter.ExportToExcel(grid, gridCollectionView, worksheet, excelExportingOptions);
-            converter = null;
         }
 
         /// <summary>
@@ -135,12 +132,10 @@ namespace Syncfusion.UI.Xaml.Grid.Converter
             // This overload passes the caller's selected items instead of an ICollectionViewAdv.
             // The options object reaches the converter as given, with no defaults filled in here.
             var converter = new SfDataGridToExcelConverter();
-            var excelEngine = converter.ExportToExcel(grid, selectedItems, excelExportingOptions);
-            converter = null;
 
             // As with the collection-view overload, the engine is returned undisposed and belongs
             // to the caller from here on.
-            return excelEngine;
+            return converter.ExportToExcel(grid, selectedItems, excelExportingOptions);
         }
 
         /// <summary>
@@ -156,7 +151,6 @@ namespace Syncfusion.UI.Xaml.Grid.Converter
             // takes the sheet before the options, and nothing is returned.
             var converter = new SfDataGridToExcelConverter();
             converter.ExportToExcel(grid, selectedItems, sheet, excelExportingOptions);
-            converter = null;
         }
         #endregion
     }

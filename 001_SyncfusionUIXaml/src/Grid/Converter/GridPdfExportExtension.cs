@@ -50,9 +50,7 @@ namespace Syncfusion.UI.Xaml.Grid.Converter
         public static PdfDocument ExportToPdf(this SfDataGrid sfgrid, ICollectionViewAdv gridCollectionView, PdfExportingOptions pdfExportingOptions)
         {
             SfDataGridToPdfConverter gridConverter = new SfDataGridToPdfConverter();
-            PdfDocument doc = gridConverter.ExportToPdf(sfgrid, gridCollectionView, pdfExportingOptions);
-            gridConverter = null;
-            return doc;
+            return gridConverter.ExportToPdf(sfgrid, gridCollectionView, pdfExportingOptions);
         }
 
         /// <summary>
@@ -65,9 +63,7 @@ namespace Syncfusion.UI.Xaml.Grid.Converter
         public static PdfGrid ExportToPdfGrid(this SfDataGrid sfgrid, ICollectionViewAdv gridCollectionView, PdfExportingOptions pdfExportingOptions)
         {
             SfDataGridToPdfConverter toPdfGridConverter = new SfDataGridToPdfConverter();
-            PdfGrid grid = toPdfGridConverter.ExportToPdfGrid(sfgrid, gridCollectionView, pdfExportingOptions);
-            toPdfGridConverter = null;
-            return grid;
+            return toPdfGridConverter.ExportToPdfGrid(sfgrid, gridCollectionView, pdfExportingOptions);
         }
 
         /// <summary>
@@ -80,9 +76,7 @@ namespace Syncfusion.UI.Xaml.Grid.Converter
         public static PdfGrid ExportToPdfGrid(this SfDataGrid sfgrid, ObservableCollection<object> selectedItems, PdfExportingOptions pdfExportingOptions)
         {
             SfDataGridToPdfConverter toPdfGridConverter = new SfDataGridToPdfConverter();
-            PdfGrid grid = toPdfGridConverter.ExportToPdfGrid(sfgrid, selectedItems, pdfExportingOptions);
-            toPdfGridConverter = null;
-            return grid;
+            return toPdfGridConverter.ExportToPdfGrid(sfgrid, selectedItems, pdfExportingOptions);
         }
 
         /// <summary>
@@ -95,9 +89,7 @@ namespace Syncfusion.UI.Xaml.Grid.Converter
         public static PdfDocument ExportToPdf(this SfDataGrid sfgrid, ObservableCollection<object> selectedItems, PdfExportingOptions pdfExportingOptions)
         {
             SfDataGridToPdfConverter converter = new SfDataGridToPdfConverter();
-            PdfDocument doc = converter.ExportToPdf(sfgrid, selectedItems, pdfExportingOptions);
-            converter = null;
-            return doc;
+            return converter.ExportToPdf(sfgrid, selectedItems, pdfExportingOptions);
         }
     }
 

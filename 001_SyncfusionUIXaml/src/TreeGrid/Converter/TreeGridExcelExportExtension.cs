@@ -23,10 +23,7 @@ namespace Syncfusion.UI.Xaml.TreeGrid.Converter
         public static ExcelEngine ExportToExcel(this SfTreeGrid treeGrid, TreeGridExcelExportingOptions excelExportingOptions)
         {
             var excelConverter  = new TreeGridToExcelConverter();
-            var excelEngine     = excelConverter.ExportToExcel(treeGrid, excelExportingOptions);
-            excelConverter      = null;
-
-            return excelEngine;
+            return excelConverter.ExportToExcel(treeGrid, excelExportingOptions);
         }
 
         /// <summary>
@@ -43,7 +40,6 @@ namespace Syncfusion.UI.Xaml.TreeGrid.Converter
         {
             var excelConverter = new TreeGridToExcelConverter();
             excelConverter.ExportToExcel(treeGrid, worksheet, excelExportingOptions);
-            excelConverter = null;
         }
                
       
@@ -62,7 +58,6 @@ namespace Syncfusion.UI.Xaml.TreeGrid.Converter
 			var excelConverter = new TreeGridToExcelConverter();
 			workbook.Version = excelExportingOptions.ExcelVersion;
             excelConverter.ExportToExcel(treeGrid, workbook, excelExportingOptions);
-            excelConverter = null;
         }
     }
 }

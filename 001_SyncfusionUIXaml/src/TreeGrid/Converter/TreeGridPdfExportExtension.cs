@@ -8,17 +8,13 @@ namespace Syncfusion.UI.Xaml.TreeGrid.Converter
         public static PdfDocument ExportToPdf(this SfTreeGrid treeGrid, TreeGridPdfExportingOptions pdfExportingOptions)
         {
             TreeGridToPdfConverter treeGridToPdfConverter = new TreeGridToPdfConverter();
-            PdfDocument result = treeGridToPdfConverter.ExportToPdf(treeGrid, pdfExportingOptions);
-            treeGridToPdfConverter = null;
-            return result;
+            return treeGridToPdfConverter.ExportToPdf(treeGrid, pdfExportingOptions);
         }
         
         public static PdfGrid ExportToPdfGrid(this SfTreeGrid treeGrid, TreeGridPdfExportingOptions pdfExportingOptions)
         {
             TreeGridToPdfConverter treeGridToPdfConverter = new TreeGridToPdfConverter();
-            PdfGrid result = treeGridToPdfConverter.ExportToPdfGrid(treeGrid, pdfExportingOptions);
-            treeGridToPdfConverter = null;
-            return result;
+            return treeGridToPdfConverter.ExportToPdfGrid(treeGrid, pdfExportingOptions);
         }
     }
 }
