@@ -174,7 +174,7 @@ namespace Syncfusion.UI.Xaml.TreeGrid.Converter
         }
 
         /// <summary>
-        /// Gets or sets a value indicating whether the Htperlink column text has to be exported with web-link.
+        /// Gets or sets a value indicating whether the Hyperlink column text has to be exported with web-link.
         /// </summary>
         /// <value><c>true</c> if the export link is allowed; otherwise, <c>false</c>. Default value to this property is <c>true</c>.</value>
         public bool CanExportHyperLink

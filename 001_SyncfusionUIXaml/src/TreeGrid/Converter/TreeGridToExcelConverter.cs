@@ -71,7 +71,7 @@ namespace Syncfusion.UI.Xaml.TreeGrid.Converter
             var excelEngine             = new ExcelEngine();
                var workbook =     excelEngine.Excel.Workbooks.Create();
                workbook.Version            = excelExportingOptions.ExcelVersion;
-               ExportToExcel(treeGrid, workbook as IWorkbook, excelExportingOptions);
+               ExportToExcel(treeGrid, workbook, excelExportingOptions);
                return excelEngine;
                                
         }
@@ -360,12 +360,12 @@ namespace Syncfusion.UI.Xaml.TreeGrid.Converter
             {
 				if (excelExportingOptions.ExportColumnWidth && !double.IsNaN(treeGrid.Columns[columnName].ActualWidth))
 				{
-               int width = (int)+(treeGrid.Columns[columnName].ActualWidth);
+               int width = (int)treeGrid.Columns[columnName].ActualWidth;
                sheet.SetColumnWidthInPixels(index + maxlevel, width);
 				}
 				else
 				{
-				int width = (int)+(excelExportingOptions.DefaultColumnWidth);
+				int width = (int)excelExportingOptions.DefaultColumnWidth;
 				sheet.SetColumnWidthInPixels(index + maxlevel, width);
 					
 				}
@@ -482,24 +482,24 @@ namespace Syncfusion.UI.Xaml.TreeGrid.Converter
 
                     var incrementCount = grid.GetHeightIncrementationLimit(new CoveredCellInfo(left - maxlevel, right - maxlevel, 0, 0), rowIndex - 1);
 
-                    var cRange = sheet[excelRowIndex, (stackedColumnIndex == 0) ? limitMin - (maxlevel * 2) : limitMin - maxlevel]; ;
-                    cRange = cRange.IsMerged ? cRange.MergeArea : cRange;
-                    var cRange1 = sheet[excelRowIndex - incrementCount, cRange.Column, excelRowIndex, limitMax - maxlevel];
-                        cRange1.Merge();
-                        cRange1.VerticalAlignment = ExcelVAlign.VAlignCenter;
-                        cRange1.HorizontalAlignment = ExcelHAlign.HAlignCenter;
-                        this.ExportRowStyle(cRange1, exportingOptions.StackedHeaderCellStyle);
+                    var firstCell = sheet[excelRowIndex, (stackedColumnIndex == 0) ? limitMin - (maxlevel * 2) : limitMin - maxlevel];
+                    firstCell = firstCell.IsMerged ? firstCell.MergeArea : firstCell;
+                    var headerRange = sheet[excelRowIndex - incrementCount, firstCell.Column, excelRowIndex, limitMax - maxlevel];
+                        headerRange.Merge();
+                        headerRange.VerticalAlignment = ExcelVAlign.VAlignCenter;
+                        headerRange.HorizontalAlignment = ExcelHAlign.HAlignCenter;
+                        this.ExportRowStyle(headerRange, exportingOptions.StackedHeaderCellStyle);
 
                     if (excelCellExportingHandler != null)
                     {
-                        var cellArgs = new TreeGridCellExcelExportingEventArgs(cRange1, TreeGridCellType.StackedHeaderCell,
+                        var cellArgs = new TreeGridCellExcelExportingEventArgs(headerRange, TreeGridCellType.StackedHeaderCell,
                                         stackedColumn.HeaderText, null, string.Empty, grid, exportingOptions.TreeGridExportMode);
                         excelCellExportingHandler.Invoke(grid, cellArgs);
                         if (!cellArgs.Handled && cellArgs.CellValue != null)
-                            cRange1.Text = cellArgs.CellValue.ToString();
+                            headerRange.Text = cellArgs.CellValue.ToString();
                     }
                     else
-                     cRange1.Text = stackedColumn.HeaderText;
+                     headerRange.Text = stackedColumn.HeaderText;
                 }
                 
             }
@@ -645,9 +645,9 @@ namespace Syncfusion.UI.Xaml.TreeGrid.Converter
                 else
                 {
                     style = sheet.Workbook.Styles.Add("TreeGrid" + exportCellType + "Style");
-                    var ExportCellArgs = new TreeGridExcelExportingEventArgs(sheet, exportCellType, style, treeGrid);
-                    excelExportingOptions.ExportingEventHandler.Invoke(treeGrid, ExportCellArgs);
-                    if (!ExportCellArgs.Handled)
+                    var exportCellArgs = new TreeGridExcelExportingEventArgs(sheet, exportCellType, style, treeGrid);
+                    excelExportingOptions.ExportingEventHandler.Invoke(treeGrid, exportCellArgs);
+                    if (!exportCellArgs.Handled)
                         return null;                              
                 }
             }

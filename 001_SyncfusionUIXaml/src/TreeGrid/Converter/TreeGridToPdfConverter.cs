@@ -270,10 +270,9 @@ namespace Syncfusion.UI.Xaml.TreeGrid.Converter
             else
             {
                 PdfTextWebLink pdfTextWebLink = new PdfTextWebLink();
-                var colText = value;
                 if ((column.DisplayBinding as Binding).Path != (column.ValueBinding as Binding).Path)
                 {
-                    pdfTextWebLink.Text = colText != null ? colText.ToString() : string.Empty;
+                    pdfTextWebLink.Text = value != null ? value.ToString() : string.Empty;
                     var link = PropertyAccessProvider.GetFormattedValue(node.Item, column.MappingName);
                     if (link != null)
                     {
@@ -282,7 +281,7 @@ namespace Syncfusion.UI.Xaml.TreeGrid.Converter
                 }
                 else
                 {
-                    pdfTextWebLink.Text = colText != null ? colText.ToString() : string.Empty;
+                    pdfTextWebLink.Text = value != null ? value.ToString() : string.Empty;
                     pdfTextWebLink.Url = pdfTextWebLink.Text;
                 }
 
@@ -321,7 +320,6 @@ namespace Syncfusion.UI.Xaml.TreeGrid.Converter
 
             foreach (var stackedColumn in stackedHeaderRow.StackedColumns)
             {
-                var rowIndx = stackedHeaderRow.StackedColumns.IndexOf(stackedColumn);
                 var childSequence = StackedHeadersHelper.GetChildSequence(treeGrid, stackedColumn, rowIndex);
                 childSequence.Sort();
                 childSequence = childSequence.Except(StackedHeadersHelper.IntersectedChildColumn(treeGrid, childSequence, stackedHeaderRow, stackedColumn)).ToList();
