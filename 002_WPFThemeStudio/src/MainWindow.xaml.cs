@@ -75,11 +75,11 @@ namespace WPFThemeStudio
                             assemblyNames.Add(fileName);
                         }
 
-                        string[] strArray =new string[1]{".dll"};
-                        var controltype = Activator.CreateInstance(Type.GetType(className + "," + fileName.Split(strArray, StringSplitOptions.RemoveEmptyEntries)[0], true));
-                        tabControl.Items.Add(new TabItemExt() { Header = controlName, Content = controltype, Background = new SolidColorBrush(Colors.White) });
+                        string[] dllExtension =new string[1]{".dll"};
+                        var sampleControl = Activator.CreateInstance(Type.GetType(className + "," + fileName.Split(dllExtension, StringSplitOptions.RemoveEmptyEntries)[0], true));
+                        tabControl.Items.Add(new TabItemExt() { Header = controlName, Content = sampleControl, Background = new SolidColorBrush(Colors.White) });
                         List<string> dictionaryNames = PopulateResources(tabControl.Items.Count - 1, "Metro");
-                        Control control = controltype as Control;
+                        Control control = sampleControl as Control;
                         control.Resources.MergedDictionaries.Clear();
                         foreach (string dictionaryname in dictionaryNames)
                         {
@@ -202,11 +202,11 @@ namespace WPFThemeStudio
                             {
                                 string substring = files.Substring(Environment.CurrentDirectory.Length);
                                 string path = string.Empty;
-                                foreach (string substring1 in substring.Split('\\'))
+                                foreach (string pathPart in substring.Split('\\'))
                                 {
-                                    if (substring1.Length > 1)
+                                    if (pathPart.Length > 1)
                                     {
-                                        path = path + "/" + substring1;
+                                        path = path + "/" + pathPart;
                                     }
                                 }
                                 dictionaryNames.Add(path);
@@ -247,9 +247,6 @@ namespace WPFThemeStudio
 
             BindingOperations.SetBinding(msControls, Control.BackgroundProperty, bindingback);
             BindingOperations.SetBinding(syncfusionControls, Control.BackgroundProperty, bindingback);
-
-            System.Drawing.Color ab = System.Drawing.ColorTranslator.FromHtml("#FFFFFF");
-            System.Windows.Media.Brush b = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(ab.A, ab.R, ab.G, ab.B));
 
             list = PopulateResources(tabControl.SelectedIndex,(listview.Items[indexValue] as ListContent).Name);
             ThemeHelper.LoadInternalXml((listview.Items[indexValue] as ListContent).Name);
@@ -321,7 +318,6 @@ namespace WPFThemeStudio
                 }
             }
             var groupedData = (from key in data group key by key.Category into GroupedData orderby GroupedData.Key select GroupedData);
-            Type type = obj.GetType();
             List<string> list = new List<string>();
             list.Add("Default");
             list.Add("Header");
@@ -373,9 +369,9 @@ namespace WPFThemeStudio
                                 keyView.SetValue(TextBlock.TextProperty, val.DisplayName);
                                 keyView.SetValue(TextBlock.FontSizeProperty, 13.0);
                                 keyView.SetValue(TextBlock.FontFamilyProperty, new System.Windows.Media.FontFamily("Segoe UI"));
-                                System.Drawing.Color ab = System.Drawing.ColorTranslator.FromHtml("#231f20");
-                                System.Windows.Media.SolidColorBrush b = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(ab.A, ab.R, ab.G, ab.B));
-                                keyView.SetValue(TextBlock.ForegroundProperty, b);
+                                System.Drawing.Color keyColor = System.Drawing.ColorTranslator.FromHtml("#231f20");
+                                System.Windows.Media.SolidColorBrush keyBrush = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(keyColor.A, keyColor.R, keyColor.G, keyColor.B));
+                                keyView.SetValue(TextBlock.ForegroundProperty, keyBrush);
                                 keyView.SetValue(TextBlock.HorizontalAlignmentProperty, HorizontalAlignment.Left);
                                 keyView.SetValue(TextBlock.VerticalAlignmentProperty, VerticalAlignment.Center);
                                 keyView.SetValue(TextBlock.PaddingProperty, new Thickness(3));
@@ -471,23 +467,23 @@ namespace WPFThemeStudio
             }
             if ((sender as ToggleButton).Name.Equals("advancebtn"))
             {
-                System.Windows.Media.RadialGradientBrush rg = new System.Windows.Media.RadialGradientBrush();
-                System.Drawing.Color a = System.Drawing.ColorTranslator.FromHtml("#FF0000");
-                System.Drawing.Color b = System.Drawing.ColorTranslator.FromHtml("#000000");
-                System.Windows.Media.GradientStop g = new System.Windows.Media.GradientStop() { Color = System.Windows.Media.Color.FromArgb(a.A, a.R, a.G, a.B), Offset = 0 };
-                System.Windows.Media.GradientStop q = new System.Windows.Media.GradientStop() { Color = System.Windows.Media.Color.FromArgb(b.A,b.R,b.G,b.B), Offset = 1 };
-                rg.GradientStops.Add(g);
-                rg.GradientStops.Add(q);
-                rg.GradientOrigin = new System.Windows.Point(0.5, 0.5);
-                rg.Center = new System.Windows.Point(0.5, 0.5);
-                rg.RadiusX = 0.5;
-                rg.RadiusY = 0.5;
+                System.Windows.Media.RadialGradientBrush radialBrush = new System.Windows.Media.RadialGradientBrush();
+                System.Drawing.Color startColor = System.Drawing.ColorTranslator.FromHtml("#FF0000");
+                System.Drawing.Color endColor = System.Drawing.ColorTranslator.FromHtml("#000000");
+                System.Windows.Media.GradientStop startStop = new System.Windows.Media.GradientStop() { Color = System.Windows.Media.Color.FromArgb(startColor.A, startColor.R, startColor.G, startColor.B), Offset = 0 };
+                System.Windows.Media.GradientStop endStop = new System.Windows.Media.GradientStop() { Color = System.Windows.Media.Color.FromArgb(endColor.A,endColor.R,endColor.G,endColor.B), Offset = 1 };
+                radialBrush.GradientStops.Add(startStop);
+                radialBrush.GradientStops.Add(endStop);
+                radialBrush.GradientOrigin = new System.Windows.Point(0.5, 0.5);
+                radialBrush.Center = new System.Windows.Point(0.5, 0.5);
+                radialBrush.RadiusX = 0.5;
+                radialBrush.RadiusY = 0.5;
 
                 if (parent != null)
                 {
                     if(parent.checkBox.IsChecked.Value)
                     {
-                        parent.MyColors = rg;
+                        parent.MyColors = radialBrush;
                     }
 
                 }
