@@ -229,7 +229,7 @@ namespace WPFThemeStudio
                         break;
                     }
                 }
-                IsContinue = (fileName.Contains("MS Control")) ? true : IsContinue;
+                IsContinue = IsContinue || fileName.Contains("MS Control");
                 if (!IsContinue)
                     continue; //For current iteration
 
@@ -491,7 +491,7 @@ namespace WPFThemeStudio
                                 myGradientStop.Offset = double.Parse(gradientstop.Attributes[1].Value, CultureInfo.InvariantCulture);
                                 linearBrush.GradientStops.Add(myGradientStop);
                             }
-                            propInfo.SetValue((object)CommonKeys.Instance, Convert.ChangeType(linearBrush, typeof(LinearGradientBrush)), null);
+                            propInfo.SetValue(CommonKeys.Instance, linearBrush, null);
 
                         }
                         else if ((property.ChildNodes[0] as XmlElement).Name.Equals("RadialGradientBrush"))
@@ -521,7 +521,7 @@ namespace WPFThemeStudio
                                 myGradientStop.Offset = double.Parse(gradientstop.Attributes[1].Value, CultureInfo.InvariantCulture);
                                 radialBrush.GradientStops.Add(myGradientStop);
                             }
-                            propInfo.SetValue((object)CommonKeys.Instance, Convert.ChangeType(radialBrush, typeof(RadialGradientBrush)), null);
+                            propInfo.SetValue(CommonKeys.Instance, radialBrush, null);
                         }
                     }
                     else
@@ -530,7 +530,7 @@ namespace WPFThemeStudio
                         // red 17, green 34 and blue 51.
                         var col = System.Drawing.ColorTranslator.FromHtml(property.InnerText);
                         var brush = new SolidColorBrush(System.Windows.Media.Color.FromArgb(col.A,col.R,col.G,col.B));      
-                        propInfo.SetValue((object)CommonKeys.Instance, Convert.ChangeType(brush, propInfo.PropertyType), null);
+                        propInfo.SetValue(CommonKeys.Instance, Convert.ChangeType(brush, propInfo.PropertyType), null);
                     }
                 }
             }
@@ -622,8 +622,8 @@ namespace WPFThemeStudio
                 XmlElement root = xmlDoc.DocumentElement;
                 xmlDoc.InsertBefore(header, root);
 
-                XmlElement root1 = xmlDoc.CreateElement("Keys");
-                xmlDoc.AppendChild(root1);
+                XmlElement keysElement = xmlDoc.CreateElement("Keys");
+                xmlDoc.AppendChild(keysElement);
 
 
                 foreach (PropertyInfo propInfo in typeof(CommonKeys).GetProperties(BindingFlags.Public | BindingFlags.Instance))
@@ -634,7 +634,7 @@ namespace WPFThemeStudio
                         // Only properties declared as Brush take this path. A SolidColorBrush held
                         // in such a property matches neither gradient branch below, so it writes
                         // no element.
-                        var mybrush = propInfo.GetValue((object)CommonKeys.Instance, null) as Brush;
+                        var mybrush = propInfo.GetValue(CommonKeys.Instance, null) as Brush;
                         if (mybrush is LinearGradientBrush)
                         {
                             XmlElement controlNode = xmlDoc.CreateElement(propInfo.Name);
@@ -670,7 +670,7 @@ namespace WPFThemeStudio
                                 linearBrush.AppendChild(gradStops);
                             }
                             controlNode.AppendChild(linearBrush);
-                            root1.AppendChild(controlNode);
+                            keysElement.AppendChild(controlNode);
 
                         }
                         else if (mybrush is RadialGradientBrush)
@@ -715,7 +715,7 @@ namespace WPFThemeStudio
                                 radialbrush.AppendChild(gradStops);
                             }
                             controlNode.AppendChild(radialbrush);
-                            root1.AppendChild(controlNode);
+                            keysElement.AppendChild(controlNode);
 
 
                         }
@@ -728,7 +728,7 @@ namespace WPFThemeStudio
                         // solid brush.
                         XmlText val = xmlDoc.CreateTextNode(propInfo.GetValue(CommonKeys.Instance, null).ToString());
                         controlNode.AppendChild(val);
-                        root1.AppendChild(controlNode);
+                        keysElement.AppendChild(controlNode);
                     }
                 }
 
@@ -754,7 +754,7 @@ namespace WPFThemeStudio
                 string line; 
                string xamlFileName = Path.GetFileName(fileName);
                bool IsContinue = false;         
-                IsContinue = (xamlFileName.Split('.')[0].Equals(controlname)) ? true : false;
+                IsContinue = xamlFileName.Split('.')[0].Equals(controlname);
                 if (xamlFileName.Split('.')[0].Equals("RadialCommonBrushes"))
                   fileName.Replace("RadialCommonBrushes", "CommonBrushes");
                 if (!IsContinue)
@@ -882,7 +882,7 @@ namespace WPFThemeStudio
                }
                // Templates on an "MS Control" path are always written, whatever ExportControls
                // holds.
-               IsContinue = (fileName.Contains("MS Control")) ? true : IsContinue;
+               IsContinue = IsContinue || fileName.Contains("MS Control");
                if (!IsContinue)
                     continue; //For current iteration
                 // emptyLineStart ends up as the index of the last line that opens a
@@ -965,7 +965,7 @@ namespace WPFThemeStudio
                                                {
                                                    foreach (var item in (data[i].Value as LinearGradientBrush).GradientStops)
                                                    {
-                                                       if (double.Parse(item.Offset.ToString(), CultureInfo.InvariantCulture) > 0)
+                                                       if (item.Offset > 0)
                                                            localline = localline.Replace("{Binding Source={x:Static themelocal:" + classname + ".Instance},Path=" + data[i].Key + ".Color}", string.Format("#{0:X2}{1:X2}{2:X2}", item.Color.R, item.Color.G, item.Color.B));
                                                    }
                                                }
@@ -975,9 +975,6 @@ namespace WPFThemeStudio
 
                                        }
                                 }
-
-                               if (localline.Contains("<ResourceDictionary Source=\"/Themes/CommonBrushes/CommonBrushes.xaml\" />"))
-                                   localline = "";//To Remove
 
                                if (localline.Contains("<ResourceDictionary Source=\"/Themes/CommonBrushes/CommonBrushes.xaml\" />"))
                                    localline = "";//To Remove
@@ -1056,8 +1053,8 @@ namespace WPFThemeStudio
                 File.Copy(fileName, destPath + xamlFileName, true);
                 using (StreamWriter outputFile = new StreamWriter(destPath + xamlFileName))
                 {
-                    foreach (string line1 in commonLines)
-                        outputFile.WriteLine(line1);
+                    foreach (string outputLine in commonLines)
+                        outputFile.WriteLine(outputLine);
                 }
 
            }
@@ -1083,7 +1080,7 @@ namespace WPFThemeStudio
                 return ResourceMergedList;
             
              List <string>  paths = new List<string>(); 
-             string kanbanDestination =null;
+             string matchedControl =null;
             foreach (string fileName in Directory.GetFiles(controlPath))
             {
                 if (!(fileName.Contains(".xaml") && !fileName.Contains("~")))
@@ -1097,10 +1094,10 @@ namespace WPFThemeStudio
                     {
                         if (!xamlFileName.Contains(splittedPath[splittedPath.Count() - 2] + "_") || (xamlFileName.Contains(splittedPath[splittedPath.Count() - 2] + "_") && themeName.Equals(xamlFileName.Split('_')[1].Split('.')[0])))
                         {
-                            // kanbanDestination records the matched control name, so the plain
+                            // matchedControl records the control name that matched, so the plain
                             // template of that name can be dropped below when a themed one is also
                             // selected.
-                            kanbanDestination = exportcontrol; 
+                            matchedControl = exportcontrol; 
                             // When both DockingManager and TabControlExt are selected, the
                             // TabControlExt template is read from the sibling folder and queued
                             // ahead of DockingManager, and the TabControlExt folder's own files
@@ -1138,14 +1135,14 @@ namespace WPFThemeStudio
                 // is emitted.
                 if (Path.GetFileName(path).Split('.')[0].Contains("_"+themeName))
                 {
-                    string kanbanPath = null;
+                    string plainTemplatePath = null;
                     foreach (var item in paths)
-                        if (Path.GetFileName(item).Split('.')[0].Equals(kanbanDestination))
+                        if (Path.GetFileName(item).Split('.')[0].Equals(matchedControl))
                         {
-                            kanbanPath = item;
+                            plainTemplatePath = item;
                         }
-                    if (kanbanPath != null)
-                        removalPath = kanbanPath;
+                    if (plainTemplatePath != null)
+                        removalPath = plainTemplatePath;
                 }
             }
             if (removalPath != null)
@@ -1160,10 +1157,10 @@ namespace WPFThemeStudio
                 {
                     string line;
                    
-                    // While cntinue is true the current line is skipped. It becomes false only
+                    // While skipLine is true the current line is skipped. It becomes false only
                     // after the merged-dictionaries close, so a file without that tag contributes
                     // nothing.
-                    bool cntinue = true;
+                    bool skipLine = true;
                     string fileContent;
                     using (StreamReader reader = new StreamReader(path))
                     {
@@ -1187,12 +1184,12 @@ namespace WPFThemeStudio
                                 if (localline.Contains("</ResourceDictionary>"))
                                 {
                                     if(lineCount==count)
-                                    cntinue = true;
+                                    skipLine = true;
                                 }
                             
                                 if (localline.Contains("</ResourceDictionary.MergedDictionaries>"))
-                                    cntinue = false;
-                                if (!cntinue)
+                                    skipLine = false;
+                                if (!skipLine)
                                 {
                                     // The close-tag line adds the shared block in its own place: a
                                     // blank, CommonKeysLines, then a blank. After CommonKeysLines
@@ -1248,7 +1245,7 @@ namespace WPFThemeStudio
                                                     {
                                                         foreach (var item in (data[i].Value as LinearGradientBrush).GradientStops)
                                                         {
-                                                            if (double.Parse(item.Offset.ToString(), CultureInfo.InvariantCulture) > 0)
+                                                            if (item.Offset > 0)
                                                                 localline = localline.Replace("{Binding Source={x:Static themelocal:" + classname + ".Instance},Path=" + data[i].Key + ".Color}", string.Format("#{0:X2}{1:X2}{2:X2}", item.Color.R, item.Color.G, item.Color.B));
                                                         }
                                                     }
@@ -1260,9 +1257,6 @@ namespace WPFThemeStudio
 
                                             if (localline.Contains("<ResourceDictionary Source=\"/Themes/CommonBrushes/CommonBrushes.xaml\" />"))
                                                 localline = "";//To Remove
-
-                                            if (localline.Contains("<ResourceDictionary Source=\"/Themes/CommonBrushes/CommonBrushes.xaml\" />"))
-                                                localline = "";//To Remove
                                         }
                                        
                                         ResourceMergedList.Add(localline);
@@ -1270,7 +1264,7 @@ namespace WPFThemeStudio
                                 }
 
                                 if (localline.Contains("</ResourceDictionary.MergedDictionaries>"))
-                                    cntinue = false;
+                                    skipLine = false;
                             }
                         }
                 }
