@@ -16,11 +16,11 @@ namespace WPFThemeStudio
         public CommonKeys()
         {
             System.Drawing.Color bc = System.Drawing.ColorTranslator.FromHtml("#ececec");
-            Brush back = new LinearGradientBrush();
+            LinearGradientBrush back = new LinearGradientBrush();
             GradientStop st1 = new GradientStop { Color = System.Windows.Media.Color.FromArgb(bc.A, bc.R, bc.G, bc.B), Offset = 0.0 };
             GradientStop st2 = new GradientStop { Color = System.Windows.Media.Color.FromArgb(bc.A, bc.R, bc.G, bc.B), Offset = 1 };
-            (back as LinearGradientBrush).GradientStops.Add(st1);
-            (back as LinearGradientBrush).GradientStops.Add(st2);
+            back.GradientStops.Add(st1);
+            back.GradientStops.Add(st2);
             BackgroundBrush = back;
             bc = System.Drawing.ColorTranslator.FromHtml("#c8c8c8");
             BorderBrush = new SolidColorBrush(System.Windows.Media.Color.FromArgb(bc.A, bc.R, bc.G, bc.B));
@@ -32,8 +32,8 @@ namespace WPFThemeStudio
             back = new LinearGradientBrush();
             st1 = new GradientStop { Color = System.Windows.Media.Color.FromArgb(bc.A, bc.R, bc.G, bc.B), Offset = 0.0 };
             st2 = new GradientStop { Color = System.Windows.Media.Color.FromArgb(bc.A, bc.R, bc.G, bc.B), Offset = 1 };
-            (back as LinearGradientBrush).GradientStops.Add(st1);
-            (back as LinearGradientBrush).GradientStops.Add(st2);
+            back.GradientStops.Add(st1);
+            back.GradientStops.Add(st2);
             HeaderBackgroundBrush = back;
             bc = System.Drawing.ColorTranslator.FromHtml("#c8c8c8");
             HeaderBorderBrush = new SolidColorBrush(System.Windows.Media.Color.FromArgb(bc.A, bc.R, bc.G, bc.B));
@@ -45,8 +45,8 @@ namespace WPFThemeStudio
             back = new LinearGradientBrush();
             st1 = new GradientStop { Color = System.Windows.Media.Color.FromArgb(bc.A, bc.R, bc.G, bc.B), Offset = 0.0 };
             st2 = new GradientStop { Color = System.Windows.Media.Color.FromArgb(bc.A, bc.R, bc.G, bc.B), Offset = 1 };
-            (back as LinearGradientBrush).GradientStops.Add(st1);
-            (back as LinearGradientBrush).GradientStops.Add(st2);
+            back.GradientStops.Add(st1);
+            back.GradientStops.Add(st2);
             HoverBackgroundBrush = back;
             bc = System.Drawing.ColorTranslator.FromHtml("#179bd7");
             HoverBorderBrush = new SolidColorBrush(System.Windows.Media.Color.FromArgb(bc.A, bc.R, bc.G, bc.B));
@@ -58,8 +58,8 @@ namespace WPFThemeStudio
             back = new LinearGradientBrush();
             st1 = new GradientStop { Color = System.Windows.Media.Color.FromArgb(bc.A, bc.R, bc.G, bc.B), Offset = 0.0 };
             st2 = new GradientStop { Color = System.Windows.Media.Color.FromArgb(bc.A, bc.R, bc.G, bc.B), Offset = 1 };
-            (back as LinearGradientBrush).GradientStops.Add(st1);
-            (back as LinearGradientBrush).GradientStops.Add(st2);
+            back.GradientStops.Add(st1);
+            back.GradientStops.Add(st2);
             ActiveBackgroundBrush = back;
             bc = System.Drawing.ColorTranslator.FromHtml("#c8c8c8");
             ActiveBorderBrush = new SolidColorBrush(System.Windows.Media.Color.FromArgb(bc.A, bc.R, bc.G, bc.B));
@@ -73,13 +73,11 @@ namespace WPFThemeStudio
             ContentBorderBrush = new SolidColorBrush(System.Windows.Media.Color.FromArgb(bc.A, bc.R, bc.G, bc.B));
             bc = System.Drawing.ColorTranslator.FromHtml("#333333");
             ContentForegroundBrush = new SolidColorBrush(System.Windows.Media.Color.FromArgb(bc.A, bc.R, bc.G, bc.B));
-            bc = System.Drawing.ColorTranslator.FromHtml("#c8c8c8");
             ContentSelectionBrush = ThemeHelper.GetColorVariants(ContentForegroundBrush.Color, 2);
             bc = System.Drawing.ColorTranslator.FromHtml("#179bd7");
             SelectionInActiveBrush = ThemeHelper.GetColorVariants(ThemeHelper.GetSolidColor(ActiveBackgroundBrush, new SolidColorBrush(System.Windows.Media.Color.FromArgb(bc.A, bc.R, bc.G, bc.B))), 2);
             bc = System.Drawing.ColorTranslator.FromHtml("#ff0000");
             ErrorBrush = new SolidColorBrush(System.Windows.Media.Color.FromArgb(bc.A, bc.R, bc.G, bc.B));
-            bc = System.Drawing.ColorTranslator.FromHtml("#ffffff");
             ContentAlternativeBackground = ThemeHelper.GetColorVariants(ContentBackgroundBrush.Color, 2);
             bc = System.Drawing.ColorTranslator.FromHtml("#179bd7");
             ActiveLightBackground = ThemeHelper.GetColorVariants(ThemeHelper.GetSolidColor(ActiveBackgroundBrush, new SolidColorBrush(System.Windows.Media.Color.FromArgb(bc.A, bc.R, bc.G, bc.B))), 2);
@@ -93,8 +91,8 @@ namespace WPFThemeStudio
             RangeColor2 = new SolidColorBrush(System.Windows.Media.Color.FromArgb(bc.A, bc.R, bc.G, bc.B));
             bc = System.Drawing.ColorTranslator.FromHtml("#ff0000");
             RangeColor3 = new SolidColorBrush(System.Windows.Media.Color.FromArgb(bc.A, bc.R, bc.G, bc.B));
-            System.Drawing.Color pc = System.Drawing.ColorTranslator.FromHtml("#ececec");
-            LightBackgroundBrush= ThemeHelper.GetColorVariants(ThemeHelper.GetSolidColor(BackgroundBrush, new SolidColorBrush(System.Windows.Media.Color.FromArgb(pc.A, pc.R, pc.G, pc.B))),level:1);
+            bc = System.Drawing.ColorTranslator.FromHtml("#ececec");
+            LightBackgroundBrush= ThemeHelper.GetColorVariants(ThemeHelper.GetSolidColor(BackgroundBrush, new SolidColorBrush(System.Windows.Media.Color.FromArgb(bc.A, bc.R, bc.G, bc.B))),level:1);
             bc = System.Drawing.ColorTranslator.FromHtml("#ffffff");
             WindowBackgroundBrush = new SolidColorBrush(System.Windows.Media.Color.FromArgb(bc.A, bc.R, bc.G, bc.B));
         }
