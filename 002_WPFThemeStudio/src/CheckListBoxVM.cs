@@ -43,17 +43,16 @@ namespace WPFThemeStudio
         /// </summary>
         public void SelectionChanged(Object param)
         {
-            string s = "";
-            var temp = "Selection Changed :  ";
+            string names = "";
             IList list = param as IList;
             if (list != null)
             {
                 foreach (CheckListBoxModel item in list)
                 {
-                    s = s + item.Name + ",";
+                    names = names + item.Name + ",";
                 }
             }
-            EventLogs.Add(temp + s);
+            EventLogs.Add("Selection Changed :  " + names);
         }
 
         public ObservableCollection<string> EventLogs

@@ -25,9 +25,9 @@ namespace WPFThemeStudio
                 LinearGradientBrush lgColor = new LinearGradientBrush();
                 GradientStop gStop = new GradientStop() { Color = Color.FromArgb(color.A, color.R, color.G, color.B), Offset = 0.0 };
                 GradientStop gStop1 = new GradientStop() { Color = Color.FromArgb(color.A, color.R, color.G, color.B), Offset = 1.0 };
-                (lgColor as LinearGradientBrush).GradientStops.Add(gStop);
-                (lgColor as LinearGradientBrush).GradientStops.Add(gStop1);
-                return (lgColor as LinearGradientBrush).GradientStops;
+                lgColor.GradientStops.Add(gStop);
+                lgColor.GradientStops.Add(gStop1);
+                return lgColor.GradientStops;
             }
             return value;
         }
@@ -48,17 +48,17 @@ namespace WPFThemeStudio
                 LinearGradientBrush lgColor = value as LinearGradientBrush;
                 if (lgColor is LinearGradientBrush)
                 {
-                    List<Color> value1 = new List<Color>();
+                    List<Color> colors = new List<Color>();
                     foreach (GradientStop gradientstop in lgColor.GradientStops)
                     {
-                        if (!value1.Contains(gradientstop.Color))
+                        if (!colors.Contains(gradientstop.Color))
                         {
-                            value1.Add(gradientstop.Color);
+                            colors.Add(gradientstop.Color);
                         }
                     }
 
                     // if gradient has more than one color then it will create converted string
-                    if (value1.Count > 1)
+                    if (colors.Count > 1)
                     {// format for converted string is "startPoint|endPoint|0.0,white|1.0,blue" 
                         strBuilder.Append(lgColor.StartPoint.X.ToString(CultureInfo.InvariantCulture) + "," + lgColor.StartPoint.Y.ToString(CultureInfo.InvariantCulture));
                         strBuilder.Append("|" + lgColor.EndPoint.X.ToString(CultureInfo.InvariantCulture) + "," + lgColor.EndPoint.Y.ToString(CultureInfo.InvariantCulture));
@@ -69,26 +69,26 @@ namespace WPFThemeStudio
                         return strBuilder.ToString();
                     }
                     // else it will return argb string.
-                    else if (value1.Count > 0)
+                    else if (colors.Count > 0)
                     {
-                        return Color.FromArgb(value1[0].A, value1[0].R, value1[0].G, value1[0].B).ToString();
+                        return Color.FromArgb(colors[0].A, colors[0].R, colors[0].G, colors[0].B).ToString();
                     }
                 }
 
                 RadialGradientBrush rgColor = value as RadialGradientBrush;
                 if (rgColor is RadialGradientBrush)
                 {
-                    List<Color> value1 = new List<Color>();
+                    List<Color> colors = new List<Color>();
                     foreach (GradientStop gradientstop in rgColor.GradientStops)
                     {
-                        if (!value1.Contains(gradientstop.Color))
+                        if (!colors.Contains(gradientstop.Color))
                         {
-                            value1.Add(gradientstop.Color);
+                            colors.Add(gradientstop.Color);
                         }
                     }
 
                     // if gradient has more than one color then it will create converted string
-                    if (value1.Count > 1)
+                    if (colors.Count > 1)
                     {// format for converted string is "originPoint|centerPoint|radiusX|radiusY|0.0,white|1.0,blue" 
                         strBuilder.Append(rgColor.GradientOrigin.X.ToString(CultureInfo.InvariantCulture) + "," + rgColor.GradientOrigin.Y.ToString(CultureInfo.InvariantCulture));
                         strBuilder.Append("|" + rgColor.Center.X.ToString(CultureInfo.InvariantCulture) + "," + rgColor.Center.Y.ToString(CultureInfo.InvariantCulture));
@@ -100,9 +100,9 @@ namespace WPFThemeStudio
                         return strBuilder.ToString();
                     }
                     // else it will return argb string.
-                    else if (value1.Count > 0)
+                    else if (colors.Count > 0)
                     {
-                        return Color.FromArgb(value1[0].A, value1[0].R, value1[0].G, value1[0].B).ToString();
+                        return Color.FromArgb(colors[0].A, colors[0].R, colors[0].G, colors[0].B).ToString();
                     }
                 }
             }

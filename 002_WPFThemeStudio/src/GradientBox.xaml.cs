@@ -25,7 +25,7 @@ namespace WPFThemeStudio
 
         public Brush MyColors
         {
-            get { return (LinearGradientBrush)GetValue(MyColorsProperty); }
+            get { return (Brush)GetValue(MyColorsProperty); }
             set { SetValue(MyColorsProperty, value); }
         }
 
@@ -56,7 +56,6 @@ namespace WPFThemeStudio
         {
             if (e.Key == Key.Enter || e.Key == Key.Return)
             {
-                String hexcode = (sender as TextBox).Text;
                 LinearGradientBrush lgColor = new LinearGradientBrush();
                 if (tbox.Text.StartsWith("#"))
                 {
@@ -84,8 +83,8 @@ namespace WPFThemeStudio
 
         private void ColorPickerPalette_ColorChanged_1(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            var ds = d as ColorPickerPalette;
-            tbox.Text = ds.SelectedItem.Color.ToString();
+            var palette = d as ColorPickerPalette;
+            tbox.Text = palette.SelectedItem.Color.ToString();
             LinearGradientBrush lgColor = new LinearGradientBrush();
             System.Drawing.Color color = System.Drawing.ColorTranslator.FromHtml(tbox.Text);
             GradientStop gStop = new GradientStop() {Color = Color.FromArgb(color.A, color.R, color.G, color.B), Offset = 0.0};
@@ -129,8 +128,8 @@ namespace WPFThemeStudio
 
         private void ColorEdit1_ColorChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            var ds = d as ColorEdit;
-            picker_btn.Text = ds.Color.ToString();
+            var colorEdit = d as ColorEdit;
+            picker_btn.Text = colorEdit.Color.ToString();
             LinearGradientBrush lgColor = new LinearGradientBrush();
             System.Drawing.Color color = System.Drawing.ColorTranslator.FromHtml(picker_btn.Text);
             GradientStop gStop = new GradientStop() {Color = Color.FromArgb(color.A, color.R, color.G, color.B), Offset = 0.0};

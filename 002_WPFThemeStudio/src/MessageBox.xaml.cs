@@ -125,21 +125,21 @@ namespace WPFThemeStudio
         /// </summary>
         private void CheckedListBoxItem1_OnChecked(object sender, RoutedEventArgs e)
         {
-            var test = sender as CheckBox;
-            if (test.IsChecked != null && test.IsChecked.Value && test.Content != null)
+            var checkBox = sender as CheckBox;
+            if (checkBox.IsChecked != null && checkBox.IsChecked.Value && checkBox.Content != null)
             {
-                ThemeHelper.ExportControls.Add(test.Content.ToString());
+                ThemeHelper.ExportControls.Add(checkBox.Content.ToString());
             }
         }
 
         private void CheckedListBoxItem1_OnUnchecked(object sender, RoutedEventArgs e)
         {
-            var test = sender as CheckBox;
+            var checkBox = sender as CheckBox;
             // A name is removed only when the box is really unchecked, has content and the
             // collection is not empty.
-            if (test.IsChecked != null && (!test.IsChecked.Value && test.Content != null && ThemeHelper.ExportControls.Count > 0))
+            if (checkBox.IsChecked != null && (!checkBox.IsChecked.Value && checkBox.Content != null && ThemeHelper.ExportControls.Count > 0))
             {
-                ThemeHelper.ExportControls.Remove(test.Content.ToString());
+                ThemeHelper.ExportControls.Remove(checkBox.Content.ToString());
             }
         }
     }

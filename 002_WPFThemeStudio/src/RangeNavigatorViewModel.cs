@@ -31,7 +31,7 @@ namespace WPFThemeStudio
 
             // The Random instance is not seeded with a fixed value, so the values can change each
             // time the view model is built.
-            Random myRandom = new Random();
+            Random random = new Random();
 
             for (int i = 0; i < 50; i++)
             {
@@ -40,7 +40,7 @@ namespace WPFThemeStudio
                 Statistics.Add(new RangeNavigatorModel()
                 {
                     Date = startDate.AddDays(i + 30),
-                    Value = myRandom.Next(10, 50)
+                    Value = random.Next(10, 50)
                 });
             }
         }

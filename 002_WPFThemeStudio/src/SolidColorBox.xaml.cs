@@ -51,16 +51,16 @@ namespace WPFThemeStudio
         private void TextBox_KeyDown_1(object sender,KeyEventArgs e)
         {
            
-            if ((e.Key == Key.Return) || (e.Key == Key.Return))
+            if (e.Key == Key.Return)
             {
                 // For example, "Red" becomes a red SolidColorBrush. Text that BrushConverter can't
                 // parse throws, and MyColors keeps its old value.
-                string indent = (sender as System.Windows.Controls.TextBox).Text;
+                string colorText = (sender as System.Windows.Controls.TextBox).Text;
                 var bindingExpression = (sender as System.Windows.Controls.TextBox).GetBindingExpression(System.Windows.Controls.TextBox.TextProperty);
 
                 try
                 {
-                    MyColors = (Brush)new BrushConverter().ConvertFrom(indent);
+                    MyColors = (Brush)new BrushConverter().ConvertFrom(colorText);
                     bindingExpression.UpdateSource();    //on enter update the source
                 }
                 catch
@@ -77,8 +77,8 @@ namespace WPFThemeStudio
 
             // The selected colour goes through its string form, such as "#FFFF0000", to make a new
             // brush. Closing the popup also unchecks btn through the two-way IsOpen binding.
-            Syncfusion.Windows.Tools.Controls.ColorPickerPalette p = d as Syncfusion.Windows.Tools.Controls.ColorPickerPalette;
-                tbox.Text = p.SelectedItem.Color.ToString();
+            Syncfusion.Windows.Tools.Controls.ColorPickerPalette palette = d as Syncfusion.Windows.Tools.Controls.ColorPickerPalette;
+                tbox.Text = palette.SelectedItem.Color.ToString();
                 MyColors = (SolidColorBrush)new BrushConverter().ConvertFrom(tbox.Text);
                 if (colorpicker.IsOpen == true)
                 {
@@ -112,10 +112,10 @@ namespace WPFThemeStudio
 
         private void ColorEdit1_ColorChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            Syncfusion.Windows.Shared.ColorEdit p = d as Syncfusion.Windows.Shared.ColorEdit;
+            Syncfusion.Windows.Shared.ColorEdit colorEdit = d as Syncfusion.Windows.Shared.ColorEdit;
             // Unlike the palette, the editor leaves the popup open, so each change updates
             // MyColors as the user adjusts it.
-            picker_btn.Text = p.Color.ToString();
+            picker_btn.Text = colorEdit.Color.ToString();
             MyColors = (SolidColorBrush)new BrushConverter().ConvertFrom(picker_btn.Text);
         }
     }

@@ -21,26 +21,26 @@ namespace WPFThemeStudio
             this.selectionmenu.Closed += new RoutedEventHandler(selectionmenu_Closed);
             this.mainGrid.SizeChanged += new SizeChangedEventHandler(mainGrid_SizeChanged);
             this.chart1.SizeChanged += new SizeChangedEventHandler(chart1_SizeChanged);
-            DateTime dt1 = DateTime.Now;
+            DateTime currentDate = DateTime.Now;
             //// code fragment for getting the previous month
-            if (dt1.Month == 12)
+            if (currentDate.Month == 12)
             {
-                dt1 = dt1.AddMonths(-1);
+                currentDate = currentDate.AddMonths(-1);
             }
             ////code fragment for getting the next month
-            else if (dt1.Month == 1)
+            else if (currentDate.Month == 1)
             {
-                dt1 = dt1.AddMonths(1);
+                currentDate = currentDate.AddMonths(1);
             }
-            DateTime dt2 = new DateTime(dt1.Year, dt1.Month - 1, 1, 0, 0, 0);
+            DateTime startDate = new DateTime(currentDate.Year, currentDate.Month - 1, 1, 0, 0, 0);
             ScheduleAppointmentCollection appointmentcollection = new ScheduleAppointmentCollection();
             this.Schedule.Appointments = appointmentcollection;
             ScheduleAppointment appointment1 = new ScheduleAppointment();
             appointment1.Subject = "Doctor Appointment";
             appointment1.Notes = "Weekly Recurrence";
             appointment1.Location = "Global Hospital";
-            appointment1.StartTime = dt2;
-            appointment1.EndTime = dt2.AddHours(4);
+            appointment1.StartTime = startDate;
+            appointment1.EndTime = startDate.AddHours(4);
             appointment1.AppointmentBackground = new SolidColorBrush(Color.FromArgb(255, 162, 193, 57));
             RecurrenceProperties property = new RecurrenceProperties();
             property.RecurrenceType = RecurrenceType.Weekly;
@@ -57,10 +57,10 @@ namespace WPFThemeStudio
             appointment2.Subject = "Wedding Anniversary";
             appointment2.Notes = "Yearly Recurrence";
             appointment2.Location = "Home";
-            appointment2.StartTime = dt2;
-            appointment2.EndTime = dt2.AddHours(4);
+            appointment2.StartTime = startDate;
+            appointment2.EndTime = startDate.AddHours(4);
             appointment2.AppointmentBackground = new SolidColorBrush(Color.FromArgb(255, 0, 171, 169));
-            appointment2.RecurrenceRule = "FREQ=YEARLY;COUNT=3;BYMONTHDAY=" + DateTime.Now.Day.ToString() + ";BYMONTH=" + DateTime.Now.Month.ToString() ?? "";
+            appointment2.RecurrenceRule = "FREQ=YEARLY;COUNT=3;BYMONTHDAY=" + DateTime.Now.Day.ToString() + ";BYMONTH=" + DateTime.Now.Month.ToString();
             appointment2.IsRecursive = true;
             appointmentcollection.Add(appointment2);
             this.scrollViewer.Loaded += new RoutedEventHandler(scrollViewer_Loaded);
@@ -104,8 +104,8 @@ namespace WPFThemeStudio
 
         private void Day_OnClick(object sender, RoutedEventArgs e)
         {
-            var rb = sender as RadioButton;
-            switch (rb.Name)
+            var radioButton = sender as RadioButton;
+            switch (radioButton.Name)
             {
                 case "Day":
                     Schedule.ScheduleType = ScheduleType.Day;
