@@ -214,8 +214,6 @@ namespace Syncfusion.UI.Xaml.Grid.Converter
         /// </summary>
         bool exportStackedHeaders = false;
 
-        bool exportUnboundRows = false;
-
         /// <summary>
         /// The default matches the version the shortest extension overload passes, so both routes
         /// start at Excel 2007.
