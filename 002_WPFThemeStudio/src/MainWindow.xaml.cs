@@ -109,12 +109,10 @@ namespace WPFThemeStudio
         protected override void OnClosed(EventArgs e)
         {
             base.OnClosed(e);
-            foreach (Process proc in Process.GetProcesses())
+            Process proc = Process.GetCurrentProcess();
+            if (proc.ProcessName.Contains("WPFThemeStudio"))
             {
-                if (proc.ProcessName.Contains("WPFThemeStudio") && proc.Id == Environment.ProcessId)
-                {
-                    proc.Kill();
-                }
+                proc.Kill();
             }
         }
         protected override void OnPreviewMouseLeftButtonDown(MouseButtonEventArgs e)
