@@ -270,9 +270,9 @@ namespace Syncfusion.UI.Xaml.TreeGrid.Converter
             else
             {
                 PdfTextWebLink pdfTextWebLink = new PdfTextWebLink();
+                pdfTextWebLink.Text = value != null ? value.ToString() : string.Empty;
                 if ((column.DisplayBinding as Binding).Path != (column.ValueBinding as Binding).Path)
                 {
-                    pdfTextWebLink.Text = value != null ? value.ToString() : string.Empty;
                     var link = PropertyAccessProvider.GetFormattedValue(node.Item, column.MappingName);
                     if (link != null)
                     {
@@ -281,7 +281,6 @@ namespace Syncfusion.UI.Xaml.TreeGrid.Converter
                 }
                 else
                 {
-                    pdfTextWebLink.Text = value != null ? value.ToString() : string.Empty;
                     pdfTextWebLink.Url = pdfTextWebLink.Text;
                 }
 
